@@ -1,0 +1,15 @@
+using System.Windows.Controls;
+
+namespace Syvelin.Desktop.View.DebitosDirectos.Ajuda
+{
+    public partial class MovimentosMandato : UserControl
+    {
+        /// <summary>
+        /// This is a help page, and all of its content is in the XAML.
+        /// </summary>
+        public MovimentosMandato()
+        {
+            InitializeComponent();
+        }
+    }
+}

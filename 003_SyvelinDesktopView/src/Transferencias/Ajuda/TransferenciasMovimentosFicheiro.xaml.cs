@@ -1,0 +1,15 @@
+using System.Windows.Controls;
+
+namespace Syvelin.Desktop.View.Transferencias.Ajuda
+{
+	public partial class TransferenciasMovimentosFicheiro : UserControl
+    {
+        /// <summary>
+        /// Help page. Its content is defined in the XAML, and this code only loads it.
+        /// </summary>
+        public TransferenciasMovimentosFicheiro()
+        {
+            InitializeComponent();
+        }
+    }
+}
