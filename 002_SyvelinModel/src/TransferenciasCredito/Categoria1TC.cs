@@ -1,12 +1,8 @@
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
-using System.Data.SqlServerCe;
 using System.Data.SqlTypes;
 using System.Data.Entity.ModelConfiguration;
-using Syvelin.Model.Export;
-using Syvelin.Model.Import;
-using Syvelin.Model.DynamicForms;
 using Syvelin.Model.DataAnnotations;
 
 
