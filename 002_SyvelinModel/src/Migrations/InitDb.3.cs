@@ -1,5 +1,4 @@
 namespace Syvelin.Model.Migrations {
-    using Syvelin.Model.Entity;
     using System.Data.Entity.Migrations;
     
     public sealed partial class InitDb : DbMigration {
