@@ -259,7 +259,19 @@ namespace Syvelin.Business.Ficheiros
         }
 
         /// <summary>
-        /// Code "IAD0006" is never assigned here, so the sequence skips from IAD0005 to IAD0007.
+        /// No BIC, or more than one, is defined for the creditor's bank.
+        /// </summary>
+        public static ErroImportacao BicNaoDefinido()
+        {
+            return new ErroImportacao
+            {
+                CodigoErro = "IAD0006",
+                MensagemFormato = TranslationResourceManager.Instance.
+                    GetString("Business_Ficheiro_ErroImportacao_RadBicNaoEncontrado")
+            };
+        }
+
+        /// <summary>
         /// Raised when the file's bank differs from the one the user selected.
         /// </summary>
         public static ErroImportacao BancoDiferenteDoSeleccionado()

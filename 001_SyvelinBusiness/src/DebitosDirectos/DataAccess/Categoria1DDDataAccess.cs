@@ -48,7 +48,7 @@ namespace Syvelin.Business.DebitosDirectos.DataAccess
                     select new DataModel.Categoria1DDDataModel
                     {
                         Categoria1DD = c,
-                        TemDadosAssociados = subm == null
+                        TemDadosAssociados = subm != null
                     }).Distinct();
 
             return q.ToList();

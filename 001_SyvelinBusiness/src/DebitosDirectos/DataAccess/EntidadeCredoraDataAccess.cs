@@ -6,7 +6,6 @@ using Syvelin.Model.DebitosDirectos;
 using Syvelin.Business.DebitosDirectos.DataModel;
 using System.IO;
 using Syvelin.Model.Layout.BaseDados;
-using Syvelin.Utilities.Layouts;
 using FileHelpers;
 
 namespace Syvelin.Business.DebitosDirectos.DataAccess {
@@ -71,6 +70,30 @@ namespace Syvelin.Business.DebitosDirectos.DataAccess {
             }
 
             // Saves the whole shared context, including any other pending edits.
+            SyvelinDb.Instance.SaveChanges();
+        }
+
+        /// <summary>
+        /// Removes the creditor with its mandates (with their movements and versions), its
+        /// collection files with their batches and its return files.
+        /// </summary>
+        public static void Elimina(EntidadeCredora entidadeCredora) {
+            foreach (Mandato m in entidadeCredora.Mandatos.ToList())
+                MandatoDataAccess.Elimina(m);
+
+            foreach (FicheiroDD f in entidadeCredora.Ficheiros.ToList()) {
+                foreach (LoteDD l in f.Lotes.ToList()) {
+                    foreach (MovimentoDD mov in l.Movimentos.ToList())
+                        SyvelinDb.Instance.MovimentosDD.Remove(mov);
+                    SyvelinDb.Instance.LotesDD.Remove(l);
+                }
+                SyvelinDb.Instance.FicheirosDD.Remove(f);
+            }
+
+            foreach (FicheiroRetorno fr in entidadeCredora.FicheirosRetorno.ToList())
+                SyvelinDb.Instance.FicheirosRetorno.Remove(fr);
+
+            SyvelinDb.Instance.EntidadesCredora.Remove(entidadeCredora);
             SyvelinDb.Instance.SaveChanges();
         }
 

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using Syvelin.Model.DebitosDirectos.DataAccess;
-using Syvelin.GeneralService.Business;
 using Syvelin.Utilities.Validacao;
 using System.Linq;
 using Syvelin.Model.DebitosDirectos;

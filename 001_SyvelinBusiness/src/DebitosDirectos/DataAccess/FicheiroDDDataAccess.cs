@@ -1,16 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.Entity;
 using System.Linq;
 using Syvelin.Model;
 using Syvelin.Utilities;
 using Syvelin.Model.DebitosDirectos;
 using Syvelin.Business.DebitosDirectos.DataModel;
-using Syvelin.Model.DebitosDirectos.Exceptions;
 using Syvelin.Business.Ficheiros.DebitosDirectos;
 using Syvelin.Business.Relatorios.DataModel;
-using System.Data.Objects.SqlClient;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 
 namespace Syvelin.Business.DebitosDirectos.DataAccess
 {

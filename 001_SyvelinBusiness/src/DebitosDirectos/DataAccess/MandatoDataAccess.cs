@@ -7,6 +7,10 @@ using Syvelin.Model;
 using Syvelin.Model.DebitosDirectos;
 using Syvelin.Utilities.Extensions;
 using LinqKit;
+using LinqKit.Core;
+using System.IO;
+using Syvelin.Model.Layout.BaseDados;
+using FileHelpers;
 
 namespace Syvelin.Business.DebitosDirectos.DataAccess
 {
@@ -266,6 +270,42 @@ namespace Syvelin.Business.DebitosDirectos.DataAccess
 
             SyvelinDb.Instance.Mandatos.Remove(mandato);
             SyvelinDb.Instance.SaveChanges();
+        }
+
+        /// <summary>
+        /// Writes the mandates as CSV, header from the layout's field titles; the list must be a
+        /// collection of Mandato.
+        /// </summary>
+        public static void Exportar(TextWriter output, Object lista)
+        {
+            ICollection<Mandato> mandatos = lista as ICollection<Mandato>;
+
+            using (var engine = new FileHelperAsyncEngine<LayoutMandatoDetalhe>())
+            {
+                engine.HeaderText = typeof(LayoutMandatoDetalhe).GetCsvHeader();
+                engine.BeginWriteStream(output);
+
+                foreach (var m in mandatos)
+                {
+                    engine.WriteNext(new LayoutMandatoDetalhe
+                    {
+                        NumeroMandato = m.NumeroMandato,
+                        IBANDevedor = m.IBANDevedor,
+                        BICBancoDevedor = m.BICBancoDevedor,
+                        NomeCliente = m.NomeCliente,
+                        Morada = m.Morada,
+                        DataAssinatura = m.DataAssinatura,
+                        TipoMovimentoMandato = m.TipoMovimentoMandato.CodigoTipoMovimentoMandato,
+                        CategoriaMotivoCobranca = m.CategoriaMotivoCobranca != null ? m.CategoriaMotivoCobranca.CodigoCategoriaMovimento : "",
+                        MontProxCobranca = m.MontProxCobranca,
+                        Categoria1 = m.Categoria1 != null ? m.Categoria1.Descricao : "",
+                        Categoria2 = m.Categoria2 != null ? m.Categoria2.Descricao : "",
+                        Observacoes = m.Observacoes
+                    });
+                }
+
+                engine.Close();
+            }
         }
         public static List<Mandato> Obter(EntidadeCredora ent)
         {
@@ -535,11 +575,11 @@ namespace Syvelin.Business.DebitosDirectos.DataAccess
             if (filtrarCategoria2)
                 filtrarCategoria2Id = filtroCategoria2.Id;
 
-            // Excludes mandates with no state and those whose state Id is 10.
+            // Excludes mandates with no state and those whose state code is 10.
             IQueryable<Mandato> query = from m in SyvelinDb.Instance.Mandatos
                                         where m.EntidadeCredoraId == entidadeCredora.Id
                                            && m.EstadoMandatoId != null
-                                           && m.EstadoMandatoId != 10
+                                           && m.EstadoMandato.CodigoEstadoMandato != 10
                                            && (!filtrarCategoria1 || m.Categoria1Id == filtrarCategoria1Id)
                                            && (!filtrarCategoria2 || m.Categoria2Id == filtrarCategoria2Id)
                                         select m;

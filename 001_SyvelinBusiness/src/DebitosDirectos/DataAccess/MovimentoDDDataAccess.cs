@@ -11,6 +11,7 @@ using System.Collections.ObjectModel;
 using Syvelin.Business.DebitosDirectos.DataModel;
 using System.Data.Entity.Infrastructure;
 using System.Data;
+using System.Data.Entity;
 using LinqKit;
 
 namespace Syvelin.Business.DebitosDirectos.DataAccess

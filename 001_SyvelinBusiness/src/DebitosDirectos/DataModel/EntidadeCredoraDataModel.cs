@@ -262,7 +262,7 @@ namespace Syvelin.Business.DebitosDirectos.DataModel
         public bool NovaEntidade
         {
             get { var state = SyvelinDb.Instance.Entry(EntidadeCredora).State;
-                return state == System.Data.EntityState.Detached || state == System.Data.EntityState.Added; }
+                return state == System.Data.Entity.EntityState.Detached || state == System.Data.Entity.EntityState.Added; }
         }
         internal override void Init()
         {
@@ -314,7 +314,7 @@ namespace Syvelin.Business.DebitosDirectos.DataModel
                 // counts as changed only when it differs from the blank defaults.
                 var entry = SyvelinDb.Instance.Entry(EntidadeCredora);
                 bool temAlteracoes = false;
-                if (entry.State == System.Data.EntityState.Modified)
+                if (entry.State == System.Data.Entity.EntityState.Modified)
                 {
                     temAlteracoes = true;
                 }
@@ -323,7 +323,7 @@ namespace Syvelin.Business.DebitosDirectos.DataModel
                 TipoServico tipoCORE = TipoServicoDataAccess.ObtemTodos().Where(c => c.CodigoTipoServico == "CORE").Single();
                 // For a detached record, anything other than every text field empty, type CORE and
                 // not default creditor counts as a change; non-empty Notas counts on its own.
-                if (entry.State == System.Data.EntityState.Detached)
+                if (entry.State == System.Data.Entity.EntityState.Detached)
                     temAlteracoes |= !(string.IsNullOrEmpty(NumeroEntidadeCredora) && string.IsNullOrEmpty(IBANCredor) && string.IsNullOrEmpty(BICCredor) &&
                         TipoServico == tipoCORE &&
                         string.IsNullOrEmpty(NomeEntidade) && string.IsNullOrEmpty(NomeEmpresa) && string.IsNullOrEmpty(Morada) && string.IsNullOrEmpty(CodigoPostal) &&

@@ -88,7 +88,7 @@ namespace Syvelin.Business.DebitosDirectos.DataModel
         }
 
         //Edição das referências. Faz-se desta forma por motivos de desempenho na BD.
-        [LocalizedRequired(ErrorMessageResourceName = "Model_DD__FicheiroDD_ReferenciaCredor_Required", AllowEmptyStrings = true)]
+        [LocalizedRequired(ErrorMessageResourceName = "Model_DD_FicheiroDD_ReferenciaCredor_Required", AllowEmptyStrings = true)]
         public string ReferenciaCredorEdicao
         {
             get { return ReferenciaCredor; }

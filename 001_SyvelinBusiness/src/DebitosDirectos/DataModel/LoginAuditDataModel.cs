@@ -1,6 +1,4 @@
-using Syvelin.Business.Tools;
 using Syvelin.Model;
-using Syvelin.Utilities.Enums;
 using System;
 using System.CodeDom;
 using System.ComponentModel.DataAnnotations;

@@ -1,9 +1,9 @@
 using Syvelin.Model;
-using Syvelin.Utilities.Notifying;
 
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.Entity;
 using System.Data.Entity.Infrastructure;
 using System.Linq;
 using System.Text;
@@ -330,7 +330,7 @@ namespace Syvelin.Business.DebitosDirectos.DataModel
             if (!IbanPortugues)
                 return true;
 
-            return !NIBCheckDigitoValidador.Valida(ibanDecomposto.AccountNumber);
+            return NIBCheckDigitoValidador.Valida(ibanDecomposto.BankCode + ibanDecomposto.BranchCode + ibanDecomposto.AccountNumber + ibanDecomposto.CheckDigit);
         }
 
         #endregion

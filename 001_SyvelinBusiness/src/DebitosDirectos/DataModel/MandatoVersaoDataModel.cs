@@ -1,7 +1,5 @@
-using Syvelin.Business.Tools;
 using Syvelin.Model;
 using Syvelin.Model.DebitosDirectos;
-using Syvelin.Utilities.Enums;
 using System;
 using System.CodeDom;
 using System.Collections.Generic;

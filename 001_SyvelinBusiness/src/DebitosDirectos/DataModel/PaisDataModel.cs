@@ -1,7 +1,5 @@
-using Syvelin.Business.Tools;
 using Syvelin.Model;
 using Syvelin.Model.TransferenciasCredito;
-using Syvelin.Utilities.Enums;
 using System.CodeDom;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;

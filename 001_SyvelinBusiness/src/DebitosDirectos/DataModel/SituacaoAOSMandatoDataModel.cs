@@ -1,8 +1,6 @@
 using Syvelin.Business.DebitosDirectos.DataAccess;
 using Syvelin.Model;
 using Syvelin.Utilities;
-using Syvelin.Model.ValidationRules;
-using Syvelin.Business.GoCardless.DataAccess;
 using System.Collections.Generic;
 
 namespace Syvelin.Business.DebitosDirectos.DataModel

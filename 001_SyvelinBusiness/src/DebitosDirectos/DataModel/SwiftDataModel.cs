@@ -1,9 +1,7 @@
 using Syvelin.Model;
 using Syvelin.Model.TransferenciasCredito;
-using Syvelin.Model.Exceptions;
 using Syvelin.Utilities;
 using Syvelin.Model.Resources;
-using Syvelin.Model.DataAccess;
 using Syvelin.Utilities.Extensions;
 
 namespace Syvelin.Business.DebitosDirectos.DataModel

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Syvelin.Business.DataModel;
 using Syvelin.Utilities.Validacao;
 using System.ComponentModel.DataAnnotations;
 using Syvelin.Model;

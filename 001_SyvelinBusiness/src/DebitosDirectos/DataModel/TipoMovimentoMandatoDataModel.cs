@@ -8,7 +8,6 @@ using Syvelin.Model;
 using Syvelin.Model.Resources;
 using Syvelin.Utilities;
 using LinqKit;
-using Syvelin.Business.DebitosDirectos.Helpers;
 
 namespace Syvelin.Business.DebitosDirectos.DataModel
 {

@@ -1,7 +1,6 @@
 using Syvelin.Business.DebitosDirectos.DataAccess;
 using Syvelin.Model;
 using Syvelin.Utilities;
-using Syvelin.Model.ValidationRules;
 
 namespace Syvelin.Business.DebitosDirectos.DataModel
 {

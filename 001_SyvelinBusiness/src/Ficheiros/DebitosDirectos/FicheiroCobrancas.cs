@@ -260,7 +260,7 @@ namespace Syvelin.Business.Ficheiros.DebitosDirectos
 
             // Deleted only after every collection has been moved to a new batch, so no collection
             // is left pointing at it when saving.
-            db.Entry(oldLote).State = System.Data.EntityState.Deleted;
+            db.Entry(oldLote).State = System.Data.Entity.EntityState.Deleted;
 
             return true;
         }

@@ -11,7 +11,6 @@ using Syvelin.Utilities.Validacao;
 using System.Linq;
 using System.Data.Entity;
 using System.Collections.Generic;
-using Syvelin.Model.ContaCorrente;
 
 namespace Syvelin.Business.Ficheiros.DebitosDirectos
 {

@@ -34,7 +34,7 @@ namespace Syvelin.Business.Ficheiros.DebitosDirectos
             int lastPercent = 0;
             int percent = 0;
 
-            FileHelperEngine ficheirosMandatos = new FileHelperEngine(typeof(LayoutMandatoDetalhe));
+            FileHelperEngine<LayoutMandatoDetalhe> ficheirosMandatos = new FileHelperEngine<LayoutMandatoDetalhe>();
             var mandatoOutput = ficheirosMandatos.ReadFile(filePath);
 
             // cache

@@ -8,7 +8,6 @@ using Syvelin.Model.Layout.RAD;
 using System.Data.SqlServerCe;
 using System.Data.Entity.Infrastructure;
 using System.Data.Common;
-using Syvelin.Model.Validacao;
 using System.Data;
 using Syvelin.Utilities;
 using System.Data.Entity;

@@ -167,7 +167,7 @@ namespace Syvelin.Business.Ficheiros.Transferencias
 
             // The original single batch is removed only after every order has been reassigned;
             // nothing is saved until CriaFicheiro calls SaveChanges.
-            db.Entry(ficheiroInicial).State = System.Data.EntityState.Deleted;
+            db.Entry(ficheiroInicial).State = System.Data.Entity.EntityState.Deleted;
 
             return true;
         }

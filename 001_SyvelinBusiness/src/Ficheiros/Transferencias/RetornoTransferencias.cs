@@ -5,17 +5,13 @@ using System.Linq;
 using System.IO;
 using System.Xml;
 using System.Xml.Serialization;
-using Syvelin.Business.ExportacaoFicheiro;
-using Syvelin.Business.ImportacaoFicheiro;
 using Syvelin.Business.Transferencias.DataAccess;
 using Syvelin.Model;
-using Syvelin.Model.ErrosImportacao;
 using Syvelin.Model.Layout.pain_002_001_03;
 using Syvelin.Model.TransferenciasCredito;
 using Syvelin.Utilities;
 using Syvelin.Utilities.Extensions;
 using Document = Syvelin.Model.Layout.pain_002_001_03.Document;
-using Syvelin.Utilities.Enum;
 
 namespace Syvelin.Business.Ficheiros.Transferencias
 {

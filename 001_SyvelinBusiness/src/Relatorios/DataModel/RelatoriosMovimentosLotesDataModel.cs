@@ -1,6 +1,5 @@
 using System;
 using Syvelin.Utilities.Validacao;
-using Syvelin.Model.Relatorios;
 
 namespace Syvelin.Business.Relatorios.DataModel
 {

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Linq.Expressions;
 
 using FileHelpers;
-using Syvelin.Utilities.Extensoes;
 using LinqKit;
 using Syvelin.Business.DebitosDirectos.DataModel;
 using Syvelin.Business.Administracao.DataAccess;

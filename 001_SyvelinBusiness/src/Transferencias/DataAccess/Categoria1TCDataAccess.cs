@@ -57,7 +57,7 @@ namespace Syvelin.Business.Transferencias.DataAccess
                      {
                          Categoria1TC = c,
                          
-                         TemDadosAssociados = subm == null
+                         TemDadosAssociados = subm != null
                          
                      }).Distinct();
 

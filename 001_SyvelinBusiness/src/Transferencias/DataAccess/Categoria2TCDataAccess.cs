@@ -44,7 +44,7 @@ namespace Syvelin.Business.Transferencias.DataAccess {
 					from subm in cm.DefaultIfEmpty()
 					select new Categoria2TCDataModel {
 						Categoria2TC = c,
-						TemDadosAssociados = subm == null
+						TemDadosAssociados = subm != null
 					};
 
 			return q.Distinct().ToList();

@@ -8,7 +8,6 @@ using Syvelin.Business.Transferencias.DataModel;
 using System.IO;
 using Syvelin.Utilities;
 using Syvelin.Business.Ficheiros.Transferencias;
-using Syvelin.Model.Validation;
 using LinqKit;
 using Syvelin.Business.Relatorios.DataModel;
 
@@ -139,6 +138,20 @@ namespace Syvelin.Business.Transferencias.DataAccess
             ficheiroTransferencias.CriaFicheiro(output, ficheiroId);
         }
 
+        /// <summary>
+        /// Movements of the file under construction that have no parent movement; the paired
+        /// movements are reached through each one's MovimentosTC.
+        /// </summary>
+        public static List<MovimentoTC> ObtemMovimentosBase(FicheiroTC fich)
+        {
+            if (fich.Lotes.Count() == 0)
+                return new List<MovimentoTC>();
+
+            return fich.Lotes.Single().Movimentos
+                .Where(m => m.MovimentoTCPaiId == null && m.MovimentoTCPai == null)
+                .ToList();
+        }
+
         public static void Reload(ref FicheiroTC ficheiro)
         {
             var idFicheiro = ficheiro.Id;
@@ -148,10 +161,10 @@ namespace Syvelin.Business.Transferencias.DataAccess
             // Batches are copied to a list before detaching because detaching can change the
             // navigation collection while it is enumerated.
             foreach (var lote in lotes)
-                SyvelinDb.Instance.Entry(lote).State = System.Data.EntityState.Detached;
+                SyvelinDb.Instance.Entry(lote).State = System.Data.Entity.EntityState.Detached;
 
             // Detach the entity from the entity framework
-            SyvelinDb.Instance.Entry(ficheiro).State = System.Data.EntityState.Detached;
+            SyvelinDb.Instance.Entry(ficheiro).State = System.Data.Entity.EntityState.Detached;
 
             // The entities were detached first so this query materialises a fresh instance instead
             // of returning the one already tracked; the caller's reference is replaced through
@@ -167,21 +180,21 @@ namespace Syvelin.Business.Transferencias.DataAccess
             // OverwriteChanges makes the queries below replace any values still cached in the
             // context with the database values for this file, its batches and their movements; the
             // query results are not used further.
-            setFicheiro.MergeOption = System.Data.Objects.MergeOption.OverwriteChanges;
+            setFicheiro.MergeOption = System.Data.Entity.Core.Objects.MergeOption.OverwriteChanges;
 
             var ficheiros = setFicheiro
                 .Where(f => f.Id == idFicheiro)
                 .ToList();
 
             var setLotes = context.CreateObjectSet<LoteTC>();
-            setLotes.MergeOption = System.Data.Objects.MergeOption.OverwriteChanges;
+            setLotes.MergeOption = System.Data.Entity.Core.Objects.MergeOption.OverwriteChanges;
 
             var lotes2 = setLotes
                 .Where(l => l.FicheiroTCId == idFicheiro)
                 .ToList();
 
             var setMovimentos = context.CreateObjectSet<MovimentoTC>();
-            setMovimentos.MergeOption = System.Data.Objects.MergeOption.OverwriteChanges;
+            setMovimentos.MergeOption = System.Data.Entity.Core.Objects.MergeOption.OverwriteChanges;
 
             // Loading the movements by their batch's file id refreshes every movement of the file
             // in one query.

@@ -11,7 +11,6 @@ using System.Linq;
 using Syvelin.Model.Layout.BaseDados;
 using Syvelin.Model.TransferenciasCredito;
 
-using Syvelin.Business.Geral.DataModel;
 using Syvelin.Business.Administracao.DataAccess;
 
 using Syvelin.Model.Resources;

@@ -411,7 +411,7 @@ namespace Syvelin.Business.Transferencias.DataModel
         private bool ValidaConteudoIban()
         {
             // Verifica integridade do NIB para descobrir se o IBAN é inválido
-            return (!IbanPortugues || !NIBCheckDigitoValidador.Valida(ibanDecomposto.AccountNumber));
+            return (!IbanPortugues || NIBCheckDigitoValidador.Valida(ibanDecomposto.BankCode + ibanDecomposto.BranchCode + ibanDecomposto.AccountNumber + ibanDecomposto.CheckDigit));
         }
 
         /// <summary>

@@ -10,7 +10,6 @@ using Syvelin.Model;
 using Syvelin.Model.TransferenciasCredito;
 using System.Collections.ObjectModel;
 using Syvelin.Model.DataAnnotations;
-using Syvelin.Model.Res;
 using System.Collections.Specialized;
 
 using Syvelin.Utilities;

@@ -241,7 +241,7 @@ namespace Syvelin.Business.Transferencias.DataModel
         #endregion
 
         #region [Validation]
-        public List<string> GetErrors(string propertyName = null)
+        public override List<string> GetErrors(string propertyName = null)
         {
             List<string> errors = new List<string>();
 

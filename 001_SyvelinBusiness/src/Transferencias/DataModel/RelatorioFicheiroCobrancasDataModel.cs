@@ -1,5 +1,4 @@
 using System;
-using Syvelin.Business.Tools;
 using Syvelin.Model;
 using Syvelin.Model.DebitosDirectos;
 
