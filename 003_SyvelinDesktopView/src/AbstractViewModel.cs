@@ -41,6 +41,15 @@ namespace Syvelin.Desktop.View
         }
 
         /// <summary>
+        /// Raises PropertyChanged with the name of the member in the expression, e.g.
+        /// OnPropertyChanged(() => this.Nome) raises Nome.
+        /// </summary>
+        public void OnPropertyChanged<T>(Expression<Func<T>> propertyExpression)
+        {
+            OnPropertyChanged(Member.NameOf(propertyExpression));
+        }
+
+        /// <summary>
         /// Inicialização.
         /// Por defeito não faz nada.
         /// </summary>

@@ -1,4 +1,3 @@
-using Syvelin.Desktop.View.Controls;
 using System;
 
 namespace Syvelin.Desktop.View.Transferencias

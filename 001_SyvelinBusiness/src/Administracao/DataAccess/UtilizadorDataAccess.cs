@@ -201,6 +201,8 @@ namespace Syvelin.Business.Administracao.DataAccess
                 db.SaveChanges();
 
             }
+            // The shared copy would still hold EmSessao = true, so a later RegistarLogin would not save it.
+            SyvelinDb.Instance.Entry(utilizador.Utilizador).Reload();
         }
 
         /// <summary>

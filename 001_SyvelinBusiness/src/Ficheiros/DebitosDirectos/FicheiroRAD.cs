@@ -81,7 +81,7 @@ namespace Syvelin.Business.Ficheiros.DebitosDirectos
             foreach (var numero in db.Mandatos.Where(m => m.EntidadeCredoraId == idEntidade).Select(m => m.NumeroMandato).ToList())
                 mandatoCache.TryAdd(numero, null);
 
-            // Each detail is reported once when handled and once more when its mandate is saved.
+            // Each detail is reported once when handled and each new mandate once more when saved.
             totalPassos = Math.Max(1, details.Count * 2);
             passosTratados = 0;
             Notifica(0);
@@ -104,6 +104,10 @@ namespace Syvelin.Business.Ficheiros.DebitosDirectos
                 var erro = ex.InnerExceptions.First();
                 ErroManager.AdicionaErro(ErroImportacao.ErroTecnico(), erro.Message, true, erro.Message);
             }
+
+            // Only the new mandates are reported again when saved.
+            totalPassos = Math.Max(1, details.Count + TotalNovosMandatos);
+            Notifica(passosTratados);
 
             return !ContemErroCritico;
         }

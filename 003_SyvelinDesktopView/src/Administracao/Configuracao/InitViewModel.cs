@@ -8,7 +8,6 @@ using Syvelin.Business;
 using Syvelin.Desktop.Properties;
 using Syvelin.Desktop.View.Helpers.Command;
 using Syvelin.Utilities;
-using Syvelin.Utilities.FilterPanel.Serialize;
 using System.Windows.Threading;
 using Mirovia.Fenvavel.Client.Common.DatabaseUtilities;
 

@@ -7,8 +7,7 @@ using Syvelin.Business.DebitosDirectos.DataModel;
 using Syvelin.Desktop.View.Helpers;
 using Syvelin.Model;
 using Syvelin.Model.Resources;
-using Presentation;
-using Ap = Syvelin.Desktop.ApplicationModel;
+using Ap = Syvelin.Desktop;
 
 namespace Syvelin.Desktop.View.Administracao.Tipologias
 {

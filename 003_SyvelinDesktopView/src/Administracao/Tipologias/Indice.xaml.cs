@@ -4,7 +4,7 @@ using FirstFloor.ModernUI.Windows.Controls;
 using FirstFloor.ModernUI.Windows.Navigation;
 using Syvelin.Desktop.View.Helpers;
 using Syvelin.Model;
-using Ap = Syvelin.Desktop.ApplicationModel;
+using Ap = Syvelin.Desktop;
 using Res = Syvelin.Model.Resources;
 using System.Linq.Expressions;
 

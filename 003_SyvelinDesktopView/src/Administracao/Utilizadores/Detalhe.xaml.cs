@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 
 using Syvelin.Utilities;
-using Syvelin.Model.Administracao;
 using Syvelin.Model;
 using Syvelin.Model.Resources;
 using Syvelin.Desktop.View.Helpers;

@@ -1,5 +1,4 @@
 using Syvelin.Business.Relatorios.DataModel;
-using Syvelin.Business.Relatorios.Model;
 using Syvelin.Utilities;
 
 namespace Syvelin.Desktop.View.Comum.Relatorios {

@@ -65,7 +65,7 @@ namespace Syvelin.Desktop.View.DebitosDirectos.EntidadesCredoras
         public void NavegarProcura()
         {
             ModernFrame parent = this.TryFindParent<ModernFrame>();
-            NavigationCommands.BrowseBack.Execute("/View/DebitosDirectos/EntidadeCredoras/Procura.xaml", parent);
+            NavigationCommands.BrowseBack.Execute("/View/DebitosDirectos/EntidadesCredoras/Procura.xaml", parent);
         }
 
         internal DetalheViewModel ViewModel { get; private set; }

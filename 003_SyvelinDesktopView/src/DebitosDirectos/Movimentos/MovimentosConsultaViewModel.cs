@@ -7,7 +7,6 @@ using System.ComponentModel;
 using System.Windows.Input;
 using Syvelin.Business;
 using Syvelin.Business.DebitosDirectos.DataAccess;
-using Syvelin.Desktop.View.DebitosDirectos.Movimentos.Exportacao;
 using Syvelin.Desktop.View.Helpers;
 using Syvelin.Desktop.View.Helpers.Command;
 using Syvelin.Model;
@@ -296,9 +295,9 @@ namespace Syvelin.Desktop.View.DebitosDirectos.Movimentos
             
             if (IncluirFiltroMandatos)
             {
-                // This sets the field, not the property, so no change notification is raised for
-                // Mandatos here. When IncluirFiltroMandatos is false, Mandatos stays null.
-                this.mandatos = MandatoDataAccess.Obter(ContextoAplicacao.Instance.EntidadeCredora).ToObservableCollection();
+                // Set through the property, so the mandate filter list shows the loaded mandates.
+                // When IncluirFiltroMandatos is false, Mandatos stays null.
+                this.Mandatos = MandatoDataAccess.Obter(ContextoAplicacao.Instance.EntidadeCredora).ToObservableCollection();
             }
         }
 

@@ -108,6 +108,11 @@ namespace Syvelin.Desktop.View.DebitosDirectos.Movimentos
             if (e.PropertyName == Member.NameOf(() => LoteSelecionado))
             {
                 FiltrarMovimentos();
+                // Both reports need a selected batch.
+                if (relatorioFicheiroCommand != null)
+                    relatorioFicheiroCommand.RaiseCanExecuteChanged();
+                if (relatorioMovimentosCommand != null)
+                    relatorioMovimentosCommand.RaiseCanExecuteChanged();
             }
 
             if (e.PropertyName == Member.NameOf(() => FicheiroSelecionado))

@@ -1,7 +1,5 @@
 using DockOfTheBay;
-using Syvelin.Business.Transferencias.BusinessLogic;
 using Syvelin.Model;
-using Syvelin.Model.ModelWrapper;
 using System.Windows;
 using System.Windows.Controls;
 

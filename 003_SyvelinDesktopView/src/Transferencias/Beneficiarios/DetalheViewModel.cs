@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using Syvelin.Business.Administracao.DataAccess;
-using Syvelin.Business.AutorizacoesAcesso.DataAccess;
 using Syvelin.Business.Transferencias.DataAccess;
 using Syvelin.Business.Transferencias.DataModel;
 using Syvelin.Desktop.View.Helpers;
@@ -14,7 +13,6 @@ using Syvelin.Model;
 using Syvelin.Model.TransferenciasCredito;
 using Syvelin.Utilities;
 using Syvelin.Utilities.Extensions;
-using Syvelin.Utilities.ModelValidation;
 
 namespace Syvelin.Desktop.View.Transferencias.Beneficiarios
 {

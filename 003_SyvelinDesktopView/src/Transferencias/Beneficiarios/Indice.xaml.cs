@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Navigation;
 using FirstFloor.ModernUI.Windows;
 using FirstFloor.ModernUI.Windows.Controls;
 using FirstFloor.ModernUI.Windows.Navigation;
@@ -11,6 +10,7 @@ using Syvelin.Model;
 using Syvelin.Utilities;
 using System.ComponentModel;
 using Syvelin.Model.Resources;
+using IndiceViewModel = Syvelin.Desktop.View.Transferencias.Movimentos.IndiceViewModel;
 
 namespace Syvelin.Desktop.View.Transferencias.Beneficiarios
 {

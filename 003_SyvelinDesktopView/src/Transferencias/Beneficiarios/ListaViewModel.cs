@@ -11,7 +11,6 @@ using Syvelin.Business.Transferencias.DataAccess;
 using Syvelin.Business.Transferencias.DataModel;
 using Syvelin.Desktop.View.Helpers;
 using Syvelin.Desktop.View.Helpers.Command;
-using Syvelin.Desktop.View.Helpers.Dialogs;
 using Syvelin.Model.Resources;
 using Syvelin.Model;
 using Syvelin.Model.TransferenciasCredito;

@@ -1,12 +1,10 @@
 using Syvelin.Business.Comum;
-using Syvelin.Business.Transferencias.DAO;
 using Syvelin.Business.Transferencias.DataAccess;
 using Syvelin.Business.Transferencias.DataModel;
 using Syvelin.Desktop.View.Helpers;
 using Syvelin.Desktop.View.Helpers.Command;
 using Syvelin.Model;
 using Syvelin.Model.DebitosDirectos;
-using Syvelin.Model.Exceptions;
 using Syvelin.Model.Resources;
 using Syvelin.Utilities.Extensions;
 using System;

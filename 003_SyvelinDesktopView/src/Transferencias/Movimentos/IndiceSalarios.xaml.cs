@@ -5,14 +5,12 @@ using Syvelin.Desktop.View.Helpers;
 using Syvelin.Model;
 using Syvelin.Model.Resources;
 using Syvelin.Utilities;
-using Syvelin.Utilities.Navigate;
 using System;
 using System.ComponentModel;
 using System.Linq.Expressions;
 using System.Text;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Navigation;
 
 namespace Syvelin.Desktop.View.Transferencias.Movimentos
 {

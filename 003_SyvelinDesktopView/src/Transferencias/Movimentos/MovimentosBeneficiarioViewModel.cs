@@ -5,7 +5,6 @@ using Syvelin.Desktop.View.Helpers;
 using Syvelin.Desktop.View.Helpers.Command;
 using Syvelin.Model;
 using Syvelin.Model.Resources;
-using Syvelin.Model.TransferenciasDebito;
 
 namespace Syvelin.Desktop.View.Transferencias.Movimentos
 {
