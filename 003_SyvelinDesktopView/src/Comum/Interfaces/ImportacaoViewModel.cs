@@ -13,12 +13,23 @@ using Syvelin.Desktop.View.Helpers.Command;
 namespace Syvelin.Desktop.View.Commum.Interfaces
 {
     /// <summary>
+    /// What an import page (PaginaImportacao) uses of its view model.
+    /// </summary>
+    public interface IImportacaoViewModel
+    {
+        string Localizacao { get; set; }
+        ICommand CancelarCommand { get; }
+        Action NavegarFinalizar { get; set; }
+        object ObjectoContexto { set; }
+    }
+
+    /// <summary>
     /// Imports one file through a TFicheiro importer for the context object (creditor or ordering
     /// entity). A file without errors is saved at once; a file with only warnings waits for the
     /// operator to save or cancel; a file with a critical error is undone. The texts come from the
     /// keys PrefixoTraducao + Titulo, Importando, Sucesso, ListaErros*, Coluna*, ...
     /// </summary>
-    public class ImportacaoViewModel<TFicheiro, TContexto> : AbstractViewModel
+    public class ImportacaoViewModel<TFicheiro, TContexto> : AbstractViewModel, IImportacaoViewModel
         where TFicheiro : IImportacaoFicheiro, new()
         where TContexto : class
     {
@@ -45,6 +56,11 @@ namespace Syvelin.Desktop.View.Commum.Interfaces
         public Action NavegarFinalizar { get; set; }
 
         public TContexto ObjectoContexto { get; set; }
+
+        object IImportacaoViewModel.ObjectoContexto
+        {
+            set { ObjectoContexto = (TContexto)value; }
+        }
 
         /// <summary>
         /// Default: "View_DD_Imp" + the importer's name without "Ficheiro" + "_", e.g.

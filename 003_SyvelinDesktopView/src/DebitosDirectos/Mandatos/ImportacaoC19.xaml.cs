@@ -1,89 +1,20 @@
-using System;
-using System.IO;
-using System.Windows;
-using System.Windows.Controls;
-using System.Windows.Input;
-using Microsoft.Win32;
-using FirstFloor.ModernUI.Windows;
-using FirstFloor.ModernUI.Windows.Controls;
-using FirstFloor.ModernUI.Windows.Navigation;
 using Syvelin.Business.Ficheiros.DebitosDirectos;
 using Syvelin.Desktop.View.Commum.Interfaces;
-using Syvelin.Desktop.View.Helpers;
+using Syvelin.Desktop.View.Comum.Interfaces;
 using Syvelin.Model;
-using Syvelin.Model.Resources;
 
 namespace Syvelin.Desktop.View.DebitosDirectos.Mandatos
 {
     /// <summary>
     /// Importação de um ficheiro C19 de mandatos para a entidade credora em contexto.
     /// </summary>
-    public partial class ImportacaoC19 : UserControl, IContent
+    public partial class ImportacaoC19 : PaginaImportacao
     {
-        private ImportacaoViewModel<FicheiroC19, EntidadeCredora> viewModel;
-
         public ImportacaoC19()
+            : base(new ImportacaoViewModel<FicheiroC19, EntidadeCredora>(), "View_Filtro_FicheirosC19", PermissaoEnum.Consulta)
         {
-            this.Initialized += ImportacaoC19_Initialized;
+            Contexto = () => ContextoAplicacao.Instance.EntidadeCredora;
             InitializeComponent();
         }
-
-        void ImportacaoC19_Initialized(object sender, EventArgs e)
-        {
-            viewModel = new ImportacaoViewModel<FicheiroC19, EntidadeCredora>
-            {
-                NavegarFinalizar = NavegaFinalizar,
-                ObjectoContexto = ContextoAplicacao.Instance.EntidadeCredora
-            };
-            DataContext = viewModel;
-        }
-
-        private void Button_Click(object sender, RoutedEventArgs e)
-        {
-            OpenFileDialog dlg = new OpenFileDialog();
-            dlg.Filter = TranslationResourceManager.Instance.GetString("View_Filtro_FicheirosC19");
-
-            string currentFileName = this.viewModel.Localizacao;
-            if (Directory.Exists(Path.GetDirectoryName(currentFileName)))
-            {
-                dlg.InitialDirectory = Path.GetDirectoryName(currentFileName);
-                dlg.FileName = Path.GetFileName(currentFileName);
-            }
-
-            if (dlg.ShowDialog() == true)
-                this.viewModel.Localizacao = dlg.FileName;
-        }
-
-        private void NavegaFinalizar()
-        {
-            NavigationCommands.BrowseBack.Execute(null, null);
-        }
-
-        #region IContent members
-        public void OnFragmentNavigation(FragmentNavigationEventArgs e)
-        {
-        }
-
-        public void OnNavigatedFrom(NavigationEventArgs e)
-        {
-            viewModel.CancelarCommand.Execute(null);
-        }
-
-        public void OnNavigatedTo(NavigationEventArgs e)
-        {
-            if (!ContextoAplicacao.Instance.TemPermissao(PermissaoEnum.Consulta))
-            {
-                var frame = this.TryFindParent<ModernFrame>();
-                frame.Source = new Uri("/View/SemPermissoes.xaml", UriKind.Relative);
-            }
-
-            // The creditor entity may have changed since the page was built.
-            viewModel.ObjectoContexto = ContextoAplicacao.Instance.EntidadeCredora;
-        }
-
-        public void OnNavigatingFrom(NavigatingCancelEventArgs e)
-        {
-        }
-        #endregion
     }
 }

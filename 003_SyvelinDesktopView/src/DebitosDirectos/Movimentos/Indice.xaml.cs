@@ -1,14 +1,10 @@
 using System;
-using System.ComponentModel;
-using System.Windows.Controls;
-using FirstFloor.ModernUI.Windows;
 using FirstFloor.ModernUI.Windows.Controls;
 using FirstFloor.ModernUI.Windows.Navigation;
 using Syvelin.Desktop.View.DebitosDirectos.Mandatos;
 using Syvelin.Desktop.View.Helpers;
 using Syvelin.Model;
 using Syvelin.Model.Resources;
-using Syvelin.Utilities;
 
 namespace Syvelin.Desktop.View.DebitosDirectos.Movimentos
 {
@@ -16,7 +12,7 @@ namespace Syvelin.Desktop.View.DebitosDirectos.Movimentos
     /// Índice das cobranças: criação, histórico de ficheiros e de movimentos, importação de
     /// retornos; all of them work on the creditor entity in context.
     /// </summary>
-    public partial class Indice : UserControl, IContent
+    public partial class Indice : PaginaIndice
     {
         internal IndiceViewModel ViewModel { get; private set; }
 
@@ -24,23 +20,10 @@ namespace Syvelin.Desktop.View.DebitosDirectos.Movimentos
         {
             ViewModel = new IndiceViewModel { NavegarEscolhaContexto = NavegarEscolhaContexto };
             DataContext = ViewModel;
-            Initialized += Indice_Initialized;
             InitializeComponent();
         }
 
-        private void Indice_Initialized(object sender, EventArgs e)
-        {
-            ContextoAplicacao.Instance.PropertyChanged += Instance_PropertyChanged;
-            DefinirTextoMenus();
-        }
-
-        private void Instance_PropertyChanged(object sender, PropertyChangedEventArgs e)
-        {
-            if (e.PropertyName == Member.NameOf(() => ContextoAplicacao.Instance.Lingua))
-                DefinirTextoMenus();
-        }
-
-        public void DefinirTextoMenus()
+        public override void DefinirTextoMenus()
         {
             OpcaoCriacao.DisplayName = TranslationResourceManager.Instance.GetString("View_DD_MovimentosIndice_OpcaoCriacao");
             OpcaoHistoricoFich.DisplayName = TranslationResourceManager.Instance.GetString("View_DD_MovimentosIndice_OpcaoHistoricoFich");
@@ -53,16 +36,7 @@ namespace Syvelin.Desktop.View.DebitosDirectos.Movimentos
             this.TryFindParent<ModernWindow>().ContentSource = new Uri("/View/DebitosDirectos/EntidadesCredoras/AlterarContexto.xaml", UriKind.Relative);
         }
 
-        #region IContent Members
-        public void OnFragmentNavigation(FragmentNavigationEventArgs e)
-        {
-        }
-
-        public void OnNavigatedFrom(NavigationEventArgs e)
-        {
-        }
-
-        public void OnNavigatedTo(NavigationEventArgs e)
+        public override void OnNavigatedTo(NavigationEventArgs e)
         {
             if (!ContextoAplicacao.Instance.TemPermissao(PermissaoEnum.DebitoDirecto))
             {
@@ -71,10 +45,5 @@ namespace Syvelin.Desktop.View.DebitosDirectos.Movimentos
 
             ViewModel.IniciarNavegacao();
         }
-
-        public void OnNavigatingFrom(NavigatingCancelEventArgs e)
-        {
-        }
-        #endregion
     }
 }

@@ -1,20 +1,16 @@
 using System;
-using System.ComponentModel;
-using System.Windows.Controls;
-using FirstFloor.ModernUI.Windows;
 using FirstFloor.ModernUI.Windows.Controls;
 using FirstFloor.ModernUI.Windows.Navigation;
 using Syvelin.Desktop.View.Helpers;
 using Syvelin.Model;
 using Syvelin.Model.Resources;
-using Syvelin.Utilities;
 
 namespace Syvelin.Desktop.View.Transferencias.Movimentos
 {
     /// <summary>
     /// Index of the transfers (the salaries have IndiceSalarios).
     /// </summary>
-    public partial class Indice : UserControl, IContent
+    public partial class Indice : PaginaIndice
     {
         internal IndiceViewModel ViewModel { get; private set; }
 
@@ -26,25 +22,10 @@ namespace Syvelin.Desktop.View.Transferencias.Movimentos
             };
 
             this.DataContext = ViewModel;
-            this.Initialized += new EventHandler(Indice_Initialized);
             this.InitializeComponent();
         }
 
-        void Indice_Initialized(object sender, EventArgs e)
-        {
-            ContextoAplicacao.Instance.PropertyChanged += new PropertyChangedEventHandler(Instance_PropertyChanged);
-            this.DefinirTextoMenus();
-        }
-
-        private void Instance_PropertyChanged(object sender, PropertyChangedEventArgs e)
-        {
-            if (e.PropertyName == Member.NameOf(() => ContextoAplicacao.Instance.Lingua))
-            {
-                DefinirTextoMenus();
-            }
-        }
-
-        public void DefinirTextoMenus()
+        public override void DefinirTextoMenus()
         {
             OpcaoCriacao.DisplayName = TranslationResourceManager.Instance.GetString("View_TR_Movimentos_OpcaoCriacao");
             OpcaoHistMov.DisplayName = TranslationResourceManager.Instance.GetString("View_TR_Movimentos_OpcaoHistMov");
@@ -58,17 +39,7 @@ namespace Syvelin.Desktop.View.Transferencias.Movimentos
             window.ContentSource = new Uri("/View/Transferencias/EntidadesOrdenantes/AlterarContexto.xaml", UriKind.Relative);
         }
 
-        #region IContent
-
-        public void OnFragmentNavigation(FragmentNavigationEventArgs e)
-        {
-        }
-
-        public void OnNavigatedFrom(NavigationEventArgs e)
-        {
-        }
-
-        public void OnNavigatedTo(NavigationEventArgs e)
+        public override void OnNavigatedTo(NavigationEventArgs e)
         {
             if (!ContextoAplicacao.Instance.TemPermissao(PermissaoEnum.Transferencias))
             {
@@ -79,11 +50,5 @@ namespace Syvelin.Desktop.View.Transferencias.Movimentos
 
             ViewModel.IniciarNavegacao();
         }
-
-        public void OnNavigatingFrom(NavigatingCancelEventArgs e)
-        {
-        }
-
-        #endregion
     }
 }
