@@ -105,9 +105,10 @@ namespace Syvelin.Tests.Jobs
             if (progresso != null)
                 f.ProgressChanged += (s, e) => { lock (progresso) progresso.Add(e.ProgressPercentage); };
             bool gravado = f.LoadFile(caminho) && !f.ContemErroCritico && f.SaveChanges();
-            if (!gravado)
+            if (gravado)
+                f.FinalizaImportacao();
+            else
                 f.UndoChanges();
-            f.FinalizaImportacao();
             return gravado;
         }
 

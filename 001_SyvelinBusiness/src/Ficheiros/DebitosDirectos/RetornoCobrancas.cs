@@ -314,9 +314,8 @@ namespace Syvelin.Business.Ficheiros.DebitosDirectos
             FicheiroDD ficheiroDD = this.db.FicheirosDD.Where(r => r.Id == this.idFicheiro).SingleOrDefault();
             // The collection file is reloaded after the base class finishes so the cached entity
             // reflects the stored state; idFicheiro is set only once LoadFile found the original
-            // file, so a refused unknown file has nothing to reload.
-            if (ficheiroDD != null)
-                FicheiroDDDataAccess.Reload(ref ficheiroDD);
+            // file.
+            FicheiroDDDataAccess.Reload(ref ficheiroDD);
         }
 
         private static string DescritivoLetra(string letra)

@@ -230,7 +230,6 @@ namespace Syvelin.Desktop.View.Commum.Interfaces
             }
 
             ficheiro.UndoChanges();
-            ficheiro.FinalizaImportacao();
             Estado = Texto("ErroImportacaoTitulo");
         }
 
@@ -254,7 +253,6 @@ namespace Syvelin.Desktop.View.Commum.Interfaces
 
             MostrarErros(erro);
             ficheiro.UndoChanges();
-            ficheiro.FinalizaImportacao();
             Estado = Texto("ErroImportacaoTitulo");
         }
 
@@ -263,7 +261,6 @@ namespace Syvelin.Desktop.View.Commum.Interfaces
             if (AlteracoesPendentes)
             {
                 ficheiro.UndoChanges();
-                ficheiro.FinalizaImportacao();
                 AlteracoesPendentes = false;
             }
             Erros = new List<MensagemErro>();
