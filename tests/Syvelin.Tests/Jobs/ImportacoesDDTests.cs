@@ -159,6 +159,7 @@ namespace Syvelin.Tests.Jobs
             Assert.Equal(new[] { "IAD-1", "IAD-2" }, ms.Select(m => m.NumeroMandato));
             Assert.All(ms, m => Assert.Equal(30, m.EstadoMandato.CodigoEstadoMandato));
             Assert.All(ms, m => Assert.Equal(Assert.Single(m.MandatosVersao).Id, m.UltimoMandatoVersaoId));
+            Assert.All(ms, m => Assert.Equal(50m, m.MontanteLimite));
 
             // Second file: IAD-1 changes its debtor BIC (a new version), IAD-2 is cancelled.
             f = new FicheiroIAD();
@@ -231,6 +232,7 @@ namespace Syvelin.Tests.Jobs
             Assert.All(ms, m => Assert.Equal(20, m.EstadoMandato.CodigoEstadoMandato));
             Assert.All(ms, m => Assert.Equal(Assert.Single(m.MandatosVersao).Id, m.UltimoMandatoVersaoId));
             Assert.Equal(new DateTime(2026, 12, 31), ms[1].DataLimiteUtilizacao);
+            Assert.Equal(100m, ms[1].MontanteLimite);
 
             // Numbers the creditor already has are skipped without error.
             f = new FicheiroRAD();

@@ -399,7 +399,7 @@ namespace Syvelin.Business.Ficheiros.DebitosDirectos
             novoMandato.EstadoMandato = GetEstadoMandato(this.estadoMandatoCache, tipoAtualizacao, situacaoAOSMandato.CodigoSituacaoAOSMandato);
             novoMandato.IBANDevedor = detail.SDD_IBADEV;
             novoMandato.MontProxCobranca = null;
-            novoMandato.MontanteLimite = (decimal)detail.SDD_MAXMNT;
+            novoMandato.MontanteLimite = detail.SDD_MAXMNT / 100m;
             novoMandato.Morada = string.Empty;
             novoMandato.NIF = string.Empty;
             // The detail record used here carries no customer name, address or NIF. A translated
@@ -455,7 +455,7 @@ namespace Syvelin.Business.Ficheiros.DebitosDirectos
             mandato.EntidadeCredora = entidadeCredora;
             mandato.EstadoMandato = GetEstadoMandato(this.estadoMandatoCache, tipoAtualizacao, situacaoAOSMandato.CodigoSituacaoAOSMandato);
             mandato.IBANDevedor = detail.SDD_IBADEV;
-            mandato.MontanteLimite = (decimal)detail.SDD_MAXMNT;
+            mandato.MontanteLimite = detail.SDD_MAXMNT / 100m;
             mandato.NumeroMandato = detail.SDD_NUMAUT;
             mandato.OrigemAtualizacao = origemAtualizacao;
             mandato.SituacaoAOSMandato = situacaoAOSMandato;
@@ -492,7 +492,7 @@ namespace Syvelin.Business.Ficheiros.DebitosDirectos
             mandatoVersao.EntidadeCredoraId = entidadeCredora.Id;
             mandatoVersao.EstadoMandatoId = GetEstadoMandato(this.estadoMandatoCache, tipoAtualizacao, situacaoAOSMandato.CodigoSituacaoAOSMandato).Id;
             mandatoVersao.IBANDevedor = detail.SDD_IBADEV;
-            mandatoVersao.MontanteLimite = (decimal)detail.SDD_MAXMNT;
+            mandatoVersao.MontanteLimite = detail.SDD_MAXMNT / 100m;
             // Unlike CriaMandato and AlteraMandato, this path copies the name from SDD_CRENOM.
             mandatoVersao.NomeCliente = detail.SDD_CRENOM;
             mandatoVersao.NumeroMandato = detail.SDD_NUMAUT;

@@ -529,7 +529,7 @@ namespace Syvelin.Business.Ficheiros.DebitosDirectos
                 EmAlteracao = false,
                 EntidadeCredoraId = this.entidade.Id,
                 IBANDevedor = string.Format("PT50{0}", detail.NIBDevedor),
-                MontanteLimite = (decimal)detail.MontanteMaximoAutorizado,
+                MontanteLimite = detail.MontanteMaximoAutorizado / 100m,
                 Morada = string.Empty,
                 NIF = string.Empty,
                 NomeCliente = TranslationResourceManager.Instance.GetString("View_Notprovided"),
