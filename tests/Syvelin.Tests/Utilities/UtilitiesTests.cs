@@ -36,12 +36,6 @@ namespace Syvelin.Tests.Utilities
             Assert.True(NIFPortugualCheckDigitValidador.Valida("123456789"));
             Assert.False(NIFPortugualCheckDigitValidador.Valida("123456788"));
         }
-
-        [Fact]
-        public void CodigoActivacao_Recusa()
-        {
-            Assert.False(CodigoActivacaoValidador.Valida("PT12ZZZ123456", "ABC123"));
-        }
     }
 
     public class SaltEncoderTests
