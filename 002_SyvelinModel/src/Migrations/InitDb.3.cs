@@ -454,7 +454,7 @@ namespace Syvelin.Model.Migrations {
 
         /// <summary>
         /// Codigo is stored as text and the rows are inserted out of numeric order: 0, 204, 301,
-        /// 605, 403, 702, 408, 999. Nothing here relies on that order. Because the column is text,
+        /// 605, 403, 702, 408. Nothing here relies on that order. Because the column is text,
         /// sorting it gives string order, which only happens to match numeric order for these
         /// three-digit values plus '0'. The first row's code is '0', while its token ends in 000. A
         /// lookup by Codigo must use '0', not '000'.
@@ -474,8 +474,6 @@ namespace Syvelin.Model.Migrations {
             Sql("INSERT INTO [EstadoMovimento] ([Codigo],[Descricao]) VALUES (N'702',N'BD_EstadoMovimento_702')");
             //BD_EstadoMovimento_408
             Sql("INSERT INTO [EstadoMovimento] ([Codigo],[Descricao]) VALUES (N'408',N'BD_EstadoMovimento_408')");
-            //BD_EstadoMovimento_999
-            Sql("INSERT INTO [EstadoMovimento] ([Codigo],[Descricao]) VALUES (N'999',N'BD_EstadoMovimento_999')");
         }
     }
 }
