@@ -84,7 +84,7 @@ namespace Syvelin.Business.Ficheiros
         }
 
         /// <summary>
-        /// Called at the end of an import, whether saved or undone.
+        /// Called once an import has been saved.
         /// </summary>
         public virtual void FinalizaImportacao()
         {

@@ -3,13 +3,13 @@ using System.Collections.Generic;
 using System.Globalization;
 using Syvelin.Business.Administracao.DataAccess;
 using Syvelin.Model;
-using Syvelin.Model.Resources;
 
 namespace Syvelin.Desktop.View.Comum
 {
     /// <summary>
     /// Translations kept in the database (table Traducao) for the current UI culture, read once a
-    /// culture; a key the database lacks comes from the translation resources.
+    /// culture; for a key the database lacks it has no text (TranslationManager then asks the
+    /// translation resources).
     /// </summary>
     public class DbTranslationProvider : ITranslationProvider
     {
@@ -22,10 +22,8 @@ namespace Syvelin.Desktop.View.Comum
                 return null;
 
             string valor;
-            if (ObterTraducoes(CultureInfo.CurrentUICulture).TryGetValue(key, out valor))
-                return valor;
-
-            return TranslationResourceManager.Instance.GetString(key);
+            ObterTraducoes(CultureInfo.CurrentUICulture).TryGetValue(key, out valor);
+            return valor;
         }
 
         private Dictionary<string, string> ObterTraducoes(CultureInfo cultura)
