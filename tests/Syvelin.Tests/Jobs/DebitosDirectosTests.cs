@@ -19,20 +19,8 @@ namespace Syvelin.Tests.Jobs
     {
         internal static class DD
         {
-            private static int seq = 100;
-
-            public static int Proximo() => ++seq;
-
-            /// <summary>PT IBAN of the bank, valid NIB and IBAN check digits.</summary>
-            public static string Iban(string banco)
-            {
-                string nib19 = banco + "0000" + Proximo().ToString("00000000000");
-                string nib = Enumerable.Range(0, 100).Select(d => nib19 + d.ToString("00")).First(NIBCheckDigitoValidador.Valida);
-                return Iso7064Mod9710Validador.RecalculaCheckDigito("PTXX" + nib);
-            }
-
             /// <summary>A creditor number the activation code does not check (not "PT").</summary>
-            public static string NumeroEntidade() => Iso7064Mod9710Validador.RecalculaCheckDigito("ESXX" + Proximo().ToString("0000000000"));
+            public static string NumeroEntidade() => Iso7064Mod9710Validador.RecalculaCheckDigito("ESXX" + Contas.Proximo().ToString("0000000000"));
 
             public static Banco Banco() => BancoDataAccess.ObterPorCodigo("0007");
 
@@ -44,7 +32,7 @@ namespace Syvelin.Tests.Jobs
                 ec.Banco = Banco();
                 ec.TipoServico = TipoServicoDataAccess.ObtemTodos().Single(t => t.CodigoTipoServico == "CORE");
                 ec.NumeroEntidadeCredora = numero ?? NumeroEntidade();
-                ec.IBANCredor = Iban("0007");
+                ec.IBANCredor = Contas.Iban("0007");
                 ec.NomeEntidade = "Credor " + ec.NumeroEntidadeCredora;
                 ec.NomeEmpresa = "Empresa Teste";
                 ec.Morada = "Rua Um";
@@ -75,7 +63,7 @@ namespace Syvelin.Tests.Jobs
 
             public static Mandato CriaMandato(EntidadeCredora ec, string numero, decimal? montante = 10m, string cat1 = null, string banco = "0033")
             {
-                var m = NovoMandato(ec, numero, Iban(banco), montante, cat1);
+                var m = NovoMandato(ec, numero, Contas.Iban(banco), montante, cat1);
                 Assert.Empty(m.GetErrors());
                 MandatoDataAccess.Insere(ec, m, Admin());
                 return m.Mandato;
@@ -170,10 +158,10 @@ namespace Syvelin.Tests.Jobs
                 Assert.Contains(DD.Traducao("Model_EntidadeCredora_IBANCredor_Iso7064Mod9710"), ec.GetErrors("IBANCredor"));
                 Assert.Equal("", ec.BICCredor);
 
-                ec.IBANCredor = DD.Iban("0033");
+                ec.IBANCredor = Contas.Iban("0033");
                 Assert.Contains(DD.Traducao("Business_EntidadeCredoraDataModel_IBAN_InvalidoBancoCtx"), ec.GetErrors("IBANCredor"));
 
-                var pt = DD.NovaEntidade(Iso7064Mod9710Validador.RecalculaCheckDigito("PTXX" + DD.Proximo().ToString("000000")));
+                var pt = DD.NovaEntidade(Iso7064Mod9710Validador.RecalculaCheckDigito("PTXX" + Contas.Proximo().ToString("000000")));
                 pt.CodigoAtivacaoServico = "ABC123";
                 Assert.Equal(new[] { DD.Traducao("Business_EntidadeCredoraDataModel_CodigoActivacao_Invalido") }, pt.GetErrors());
             }
@@ -186,7 +174,7 @@ namespace Syvelin.Tests.Jobs
             public void Insere_Define_Estado_Categorias_E_Primeira_Versao()
             {
                 var ec = DD.CriaEntidade();
-                string cat = "Cat " + DD.Proximo();
+                string cat = "Cat " + Contas.Proximo();
                 var m = DD.CriaMandato(ec, "M-1", 12.5m, cat);
 
                 Assert.Equal("BCOMPTPL", m.BICBancoDevedor);
@@ -216,7 +204,7 @@ namespace Syvelin.Tests.Jobs
                 Assert.Equal("Outro Nome", m.UltimoMandatoVersao.NomeCliente);
 
                 var ibanAntigo = m.IBANDevedor;
-                m.IBANDevedor = DD.Iban("0035");
+                m.IBANDevedor = Contas.Iban("0035");
                 Assert.Equal("CGDIPTPL", m.BICBancoDevedor);
                 Assert.True(MandatoDataAccess.RequerNovaVersao(m.Mandato));
                 MandatoDataAccess.Actualiza(ec, m, DD.Admin());
@@ -234,13 +222,13 @@ namespace Syvelin.Tests.Jobs
                 var ec = DD.CriaEntidade();
                 DD.CriaMandato(ec, "R-1");
 
-                var repetido = DD.NovoMandato(ec, "R-1", DD.Iban("0033"));
+                var repetido = DD.NovoMandato(ec, "R-1", Contas.Iban("0033"));
                 Assert.Contains(DD.Traducao("Business_MandatoDataModel_NumeroMandato_Unique"), repetido.GetErrors());
 
                 // The same number under another creditor is free.
-                Assert.Empty(DD.NovoMandato(DD.CriaEntidade(), "R-1", DD.Iban("0033")).GetErrors());
+                Assert.Empty(DD.NovoMandato(DD.CriaEntidade(), "R-1", Contas.Iban("0033")).GetErrors());
 
-                var errado = DD.NovoMandato(ec, "R-2", DD.Errado(DD.Iban("0033"), 24));
+                var errado = DD.NovoMandato(ec, "R-2", DD.Errado(Contas.Iban("0033"), 24));
                 Assert.Contains(DD.Traducao("Model_Mandato_IBANDevedor_Iso7064Mod9710"), errado.GetErrors("IBANDevedor"));
                 Assert.Contains(DD.Traducao("Business_MandatoDataModel_Iban_PtInvalido"), errado.GetErrors("IBANDevedor"));
             }
@@ -264,7 +252,7 @@ namespace Syvelin.Tests.Jobs
             public void Pesquisa_Com_Filtros_E_Por_Paginas()
             {
                 var ec = DD.CriaEntidade();
-                string cat = "Pesq " + DD.Proximo();
+                string cat = "Pesq " + Contas.Proximo();
                 var a = DD.CriaMandato(ec, "P-1", 1m, cat);
                 DD.CriaMandato(ec, "P-2", 2m, cat);
                 DD.CriaMandato(ec, "P-3", 3m);
@@ -301,7 +289,7 @@ namespace Syvelin.Tests.Jobs
             public void Exporta_Cabecalho_E_Uma_Linha_Por_Mandato()
             {
                 var ec = DD.CriaEntidade();
-                string cat = "Exp " + DD.Proximo();
+                string cat = "Exp " + Contas.Proximo();
                 var a = DD.CriaMandato(ec, "X-1", 12.5m, cat);
                 var b = DD.CriaMandato(ec, "X-2", null);
                 var escrita = new StringWriter();
@@ -372,7 +360,7 @@ namespace Syvelin.Tests.Jobs
                 // The first collection was accepted (as a return file records it): next ones are RCUR.
                 m.TipoMovimentoProximaCobrancaId = SyvelinDb.Instance.TiposMovimentoCobranca.Single(t => t.CodigoTipoMovimentoCobranca == "RCUR").Id;
                 string ibanAntigo = m.IBANDevedor;
-                m.IBANDevedor = DD.Iban("0033");
+                m.IBANDevedor = Contas.Iban("0033");
                 MandatoDataAccess.Actualiza(ec, m, DD.Admin());
                 Assert.True(m.EmAlteracao);
 
@@ -472,7 +460,7 @@ namespace Syvelin.Tests.Jobs
                 var b = DD.CriaMandato(ec, "L-2", 3m);
                 // A collection reason of its own puts this one in a second batch.
                 var motivo = CategoriaMovimentoDataAccess.ObterTodosDebitosDirectos().First();
-                var c = DD.NovoMandato(ec, "L-3", DD.Iban("0033"), 5m);
+                var c = DD.NovoMandato(ec, "L-3", Contas.Iban("0033"), 5m);
                 c.CategoriaMotivoCobranca = motivo;
                 MandatoDataAccess.Insere(ec, c, DD.Admin());
                 var f = DD.GeraFicheiro(ec, a, b, c.Mandato).Ficheiro;

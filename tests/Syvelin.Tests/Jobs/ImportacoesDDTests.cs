@@ -28,7 +28,6 @@ namespace Syvelin.Tests.Jobs
     [Collection("Database")]
     public class ImportacoesDDTests
     {
-        private static int seq = 5000;
         private readonly string pasta;
 
         public ImportacoesDDTests(DatabaseFixture fixture)
@@ -38,24 +37,13 @@ namespace Syvelin.Tests.Jobs
 
         #region Apoio
 
-        private static int Proximo() { return ++seq; }
-
-        /// <summary>A NIB of the bank (21 digits) with valid check digits.</summary>
-        private static string Nib(string banco)
-        {
-            string nib19 = banco + "0000" + Proximo().ToString("00000000000");
-            return Enumerable.Range(0, 100).Select(d => nib19 + d.ToString("00")).First(NIBCheckDigitoValidador.Valida);
-        }
-
-        private static string Iban(string banco) { return "PT50" + Nib(banco); }
-
         private static EntidadeCredora CriaEntidade()
         {
             var ec = new EntidadeCredoraDataModel(new EntidadeCredora());
             ec.Banco = BancoDataAccess.ObterPorCodigo("0007");
             ec.TipoServico = TipoServicoDataAccess.ObtemTodos().Single(t => t.CodigoTipoServico == "CORE");
-            ec.NumeroEntidadeCredora = Iso7064Mod9710Validador.RecalculaCheckDigito("ESXX" + Proximo().ToString("0000000000"));
-            ec.IBANCredor = Iban("0007");
+            ec.NumeroEntidadeCredora = Iso7064Mod9710Validador.RecalculaCheckDigito("ESXX" + Contas.Proximo().ToString("0000000000"));
+            ec.IBANCredor = Contas.Iban("0007");
             ec.NomeEntidade = "Credor " + ec.NumeroEntidadeCredora;
             ec.NomeEmpresa = "Empresa";
             ec.Morada = "Rua";
@@ -146,7 +134,7 @@ namespace Syvelin.Tests.Jobs
         public void Iad_Novas_Alteradas_E_Canceladas_Passam_A_Mandatos_E_Versoes()
         {
             var ec = CriaEntidade();
-            string iban1 = Iban("0033"), iban2 = Iban("0033"), ibanErrado = "PT51" + Nib("0033");
+            string iban1 = Contas.Iban("0033"), iban2 = Contas.Iban("0033"), ibanErrado = "PT51" + Contas.Nib("0033");
             var progresso = new List<int>();
             var f = new FicheiroIAD();
             Assert.True(Importa(f, ec, Ficheiro(IadHeader(ec, null, 1, 0),
@@ -179,14 +167,14 @@ namespace Syvelin.Tests.Jobs
         {
             var ec = CriaEntidade();
             var outro = CriaEntidade();
-            Assert.True(Importa(new FicheiroIAD(), ec, Ficheiro(IadHeader(ec, null, 1, 0), IadDetalhe(ec, "I", "S-1", Iban("0033")), IadTrailer(1))));
+            Assert.True(Importa(new FicheiroIAD(), ec, Ficheiro(IadHeader(ec, null, 1, 0), IadDetalhe(ec, "I", "S-1", Contas.Iban("0033")), IadTrailer(1))));
 
             var f = new FicheiroIAD();
-            Assert.False(Importa(f, ec, Ficheiro(IadHeader(ec, outro.NumeroEntidadeCredora, 2, 1), IadDetalhe(ec, "I", "S-2", Iban("0033")), IadTrailer(1))));
+            Assert.False(Importa(f, ec, Ficheiro(IadHeader(ec, outro.NumeroEntidadeCredora, 2, 1), IadDetalhe(ec, "I", "S-2", Contas.Iban("0033")), IadTrailer(1))));
             Assert.Equal(new[] { "RAD0004" }, Codigos(f));
 
             f = new FicheiroIAD();
-            Assert.False(Importa(f, ec, Ficheiro(IadHeader(ec, null, 3, 2), IadDetalhe(ec, "I", "S-3", Iban("0033")), IadTrailer(1))));
+            Assert.False(Importa(f, ec, Ficheiro(IadHeader(ec, null, 3, 2), IadDetalhe(ec, "I", "S-3", Contas.Iban("0033")), IadTrailer(1))));
             Assert.Equal(new[] { "IAD0014" }, Codigos(f));
             Assert.True(f.ContemErroCritico);
 
@@ -216,12 +204,12 @@ namespace Syvelin.Tests.Jobs
         public void Rad_Carga_Inicial_Grava_Mandatos_Novos_E_Primeiras_Versoes()
         {
             var ec = CriaEntidade();
-            string nib1 = Nib("0035"), nib2 = Nib("0033");
+            string nib1 = Contas.Nib("0035"), nib2 = Contas.Nib("0033");
             var progresso = new List<int>();
             var f = new FicheiroRAD();
             // RAD-3 is not an initial load ("I"): reported and skipped; RAD-1 twice is taken once.
             Assert.True(Importa(f, ec, Ficheiro(Rad(4, RadDetalhe(ec, "RAD-1", nib1), RadDetalhe(ec, "RAD-2", nib2),
-                RadDetalhe(ec, "RAD-3", Nib("0033"), "I"), RadDetalhe(ec, "RAD-1", nib1))), progresso));
+                RadDetalhe(ec, "RAD-3", Contas.Nib("0033"), "I"), RadDetalhe(ec, "RAD-1", nib1))), progresso));
             Assert.Equal(new[] { "RAD0003" }, Codigos(f));
             Assert.Equal(100, progresso.Max());
 
@@ -236,7 +224,7 @@ namespace Syvelin.Tests.Jobs
 
             // Numbers the creditor already has are skipped without error.
             f = new FicheiroRAD();
-            Assert.True(Importa(f, ec, Ficheiro(Rad(2, RadDetalhe(ec, "RAD-2", Nib("0033")), RadDetalhe(ec, "RAD-4", Nib("0033"))))));
+            Assert.True(Importa(f, ec, Ficheiro(Rad(2, RadDetalhe(ec, "RAD-2", Contas.Nib("0033")), RadDetalhe(ec, "RAD-4", Contas.Nib("0033"))))));
             Assert.Empty(f.Erros);
             Assert.Equal(new[] { "RAD-1", "RAD-2", "RAD-4" }, Mandatos(ec).Select(m => m.NumeroMandato));
             Assert.Equal("PT50" + nib2, Mandatos(ec)[1].IBANDevedor);
@@ -248,11 +236,11 @@ namespace Syvelin.Tests.Jobs
             var ec = CriaEntidade();
             var outro = CriaEntidade();
             var f = new FicheiroRAD();
-            Assert.False(Importa(f, ec, Ficheiro(Rad(3, RadDetalhe(ec, "T-1", Nib("0033"))))));
+            Assert.False(Importa(f, ec, Ficheiro(Rad(3, RadDetalhe(ec, "T-1", Contas.Nib("0033"))))));
             Assert.Equal(new[] { "RAD0010" }, Codigos(f));
 
             f = new FicheiroRAD();
-            Assert.False(Importa(f, ec, Ficheiro(Rad(2, RadDetalhe(ec, "T-2", Nib("0033")), RadDetalhe(outro, "T-3", Nib("0033"))))));
+            Assert.False(Importa(f, ec, Ficheiro(Rad(2, RadDetalhe(ec, "T-2", Contas.Nib("0033")), RadDetalhe(outro, "T-3", Contas.Nib("0033"))))));
             Assert.Equal(new[] { "RAD0004" }, Codigos(f));
             Assert.Throws<InvalidOperationException>(() => f.SaveChanges());
             Assert.Empty(Mandatos(ec));
@@ -277,7 +265,7 @@ namespace Syvelin.Tests.Jobs
 
         private static string Ultimos(EntidadeCredora ec, int n) { return ec.NumeroEntidadeCredora.Substring(ec.NumeroEntidadeCredora.Length - n); }
 
-        private static string ContaEs(string banco) { return banco + "0001" + Proximo().ToString("000000000000"); }
+        private static string ContaEs(string banco) { return banco + "0001" + Contas.Proximo().ToString("000000000000"); }
 
         [Fact]
         public void C19_Cria_Mandatos_Do_Credor_E_Indica_A_Linha_De_Outro_Credor()
@@ -325,11 +313,11 @@ namespace Syvelin.Tests.Jobs
         public void Mandatos_Csv_Cria_As_Linhas_Validas_E_Indica_A_Do_Iban_Errado()
         {
             var ec = CriaEntidade();
-            string iban = Iban("0033");
+            string iban = Contas.Iban("0033");
             string caminho = Ficheiro("Numero Mandato;IBAN Devedor;BIC Banco Devedor;Nome Cliente;Morada;Data Assinatura;Tipo Movimento Mandato;Categoria Motivo Cobranca;Montante Proxima Cobranca;Categoria 1;Categoria 2;Observacoes",
                 "CSV-1;" + iban + ";BCOMPTPL;\"Silva; Filhos\";Rua 1;15-01-2024;RCUR;;12,50;;;Primeiro",
                 "CSV-2;PT51" + iban.Substring(4) + ";BCOMPTPL;Cliente Dois;Rua 2;16-01-2024;OOFF;;;;;",
-                "CSV-3;" + Iban("0035") + ";;Cliente Tres;Rua 3;17-01-2024;RCUR;;;;;");
+                "CSV-3;" + Contas.Iban("0035") + ";;Cliente Tres;Rua 3;17-01-2024;RCUR;;;;;");
             var f = new FicheiroMandatos();
             Assert.True(Importa(f, ec, caminho));
 
@@ -368,7 +356,7 @@ namespace Syvelin.Tests.Jobs
             m.TipoMovimentoMandato = TipoMovimentoMandatoDataAccess.ObterTodas().Single(t => t.CodigoTipoMovimentoMandato == "RCUR");
             m.NumeroMandato = numero;
             m.NomeCliente = "Cliente " + numero;
-            m.IBANDevedor = Iban("0033");
+            m.IBANDevedor = Contas.Iban("0033");
             m.MontProxCobrancaEdicao = 10m;
             Assert.Empty(m.GetErrors());
             MandatoDataAccess.Insere(ec, m, UtilizadorDataAccess.EfectuarLogin("Admin", "Admin"));
@@ -393,7 +381,7 @@ namespace Syvelin.Tests.Jobs
         {
             string caminho = Path.Combine(pasta, Guid.NewGuid().ToString("N") + ".xml");
             new XDocument(new XElement(Pain002 + "Document", new XElement(Pain002 + "CstmrPmtStsRpt",
-                new XElement(Pain002 + "GrpHdr", new XElement(Pain002 + "MsgId", "RET" + Proximo() + letra), new XElement(Pain002 + "CreDtTm", "2024-01-10T09:30:00")),
+                new XElement(Pain002 + "GrpHdr", new XElement(Pain002 + "MsgId", "RET" + Contas.Proximo() + letra), new XElement(Pain002 + "CreDtTm", "2024-01-10T09:30:00")),
                 new XElement(Pain002 + "OrgnlGrpInfAndSts", new XElement(Pain002 + "OrgnlMsgId", referenciaOriginal), new XElement(Pain002 + "OrgnlMsgNmId", "pain.008.001.02"), Motivo("M000")),
                 new XElement(Pain002 + "OrgnlPmtInfAndSts", new XElement(Pain002 + "OrgnlPmtInfId", lote.ReferenciaLote), Motivo("0000"), transacoes)))).Save(caminho);
             return caminho;

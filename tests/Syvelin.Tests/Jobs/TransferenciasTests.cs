@@ -26,18 +26,6 @@ namespace Syvelin.Tests.Jobs
     {
     internal static class TC
     {
-        private static int seq = 700000;
-
-        public static int Proximo() { return ++seq; }
-
-        public static string Nib(string banco)
-        {
-            string nib19 = banco + "0000" + Proximo().ToString("00000000000");
-            return Enumerable.Range(0, 100).Select(d => nib19 + d.ToString("00")).First(NIBCheckDigitoValidador.Valida);
-        }
-
-        public static string Iban(string banco) { return Iso7064Mod9710Validador.RecalculaCheckDigito("PTXX" + Nib(banco)); }
-
         public static string Errado(string iban)
         {
             char c = iban[iban.Length - 1];
@@ -67,8 +55,8 @@ namespace Syvelin.Tests.Jobs
             o.Banco = Banco();
             o.Moeda = MoedaDataAccess.ObterPorCodigo("EUR");
             o.Pais = PaisDataAccess.ObterPorCodigo("PT");
-            o.IBANCliente = Iban("0007");
-            o.Nome = "Ordenante " + Proximo();
+            o.IBANCliente = Contas.Iban("0007");
+            o.Nome = "Ordenante " + Contas.Proximo();
             o.Morada1 = "Rua do Ordenante";
             o.PorOmissao = porOmissao;
             return o;
@@ -89,7 +77,7 @@ namespace Syvelin.Tests.Jobs
             b.Pais = PaisDataAccess.ObterPorCodigo("PT");
             b.Moeda = MoedaDataAccess.ObterPorCodigo("EUR");
             b.Nome = nome;
-            b.Referencia = "R" + Proximo();
+            b.Referencia = "R" + Contas.Proximo();
             b.IBANEdicao = iban;
             b.Morada1 = "Rua " + nome;
             b.MontanteTransferencia = montante;
@@ -99,12 +87,12 @@ namespace Syvelin.Tests.Jobs
 
         public static Beneficiario CriaBeneficiario(Ordenante ord, string nome, decimal? montante = 10m, string cat1 = null, string banco = "0033", bool aLaCard = false)
         {
-            var b = NovoBeneficiario(ord, nome, Iban(banco), montante);
+            var b = NovoBeneficiario(ord, nome, Contas.Iban(banco), montante);
             b.Categoria1Texto = cat1;
             if (aLaCard)
             {
                 b.aLaCard = true;
-                b.IBANaLaCard = Iban("0007");
+                b.IBANaLaCard = Contas.Iban("0007");
                 b.MontanteaLaCard = 50m;
             }
             Assert.Empty(b.GetErrors(null));
@@ -212,10 +200,10 @@ namespace Syvelin.Tests.Jobs
             o.IBANCliente = existente.IBANCliente;
             Assert.Contains(TC.Traducao("Business_OrdenanteDataModel_IBAN_Unique"), o.GetErrors("IBANCliente"));
 
-            o.IBANCliente = TC.Iban("0033");
+            o.IBANCliente = Contas.Iban("0033");
             Assert.Contains(TC.Traducao("Business_OrdenanteDataModel_IBAN_InvalidoBancoCtx"), o.GetErrors("IBANCliente"));
 
-            o.IBANCliente = TC.Iban("0007");
+            o.IBANCliente = Contas.Iban("0007");
             o.ContaDespesa = o.IBANCliente;
             Assert.Equal(new[] { TC.Traducao("Business_OrdenanteDataModel_ContaDespesa_DiferenteIban") }, o.GetErrors(null));
         }
@@ -228,7 +216,7 @@ namespace Syvelin.Tests.Jobs
         public void Cria_Edita_E_Elimina()
         {
             var ord = TC.CriaOrdenante();
-            string cat = "CatTC " + TC.Proximo();
+            string cat = "CatTC " + Contas.Proximo();
             var b = TC.CriaBeneficiario(ord, "Ana", 12m, cat);
 
             Assert.Equal("BCOMPTPL", b.BICBanco);
@@ -237,7 +225,7 @@ namespace Syvelin.Tests.Jobs
 
             var edicao = new BeneficiarioDataModel(b);
             edicao.Nome = "Ana Maria";
-            edicao.IBANEdicao = TC.Iban("0035");
+            edicao.IBANEdicao = Contas.Iban("0035");
             Assert.Equal("CGDIPTPL", edicao.BICBanco);
             Assert.Empty(edicao.GetErrors(null));
             BeneficiarioDataAccess.Actualiza(ord, edicao, TC.Admin());
@@ -262,7 +250,7 @@ namespace Syvelin.Tests.Jobs
         public void Pesquisa_Com_Filtros_E_Por_Paginas()
         {
             var ord = TC.CriaOrdenante();
-            string cat = "PesqTC " + TC.Proximo();
+            string cat = "PesqTC " + Contas.Proximo();
             var a = TC.CriaBeneficiario(ord, "B-1", 1m, cat);
             TC.CriaBeneficiario(ord, "B-2", 2m, cat);
             TC.CriaBeneficiario(ord, "B-3", 3m);
@@ -319,21 +307,21 @@ namespace Syvelin.Tests.Jobs
         {
             var ord = TC.CriaOrdenante();
 
-            var b = TC.NovoBeneficiario(ord, "Val", TC.Errado(TC.Iban("0033")));
+            var b = TC.NovoBeneficiario(ord, "Val", TC.Errado(Contas.Iban("0033")));
             Assert.Contains(TC.Traducao("Model_TR_Beneficiario_IBAN_Iso7064Mod9710"), b.GetErrors("IBAN"));
 
             b.IBANEdicao = ord.IBANCliente;
             Assert.Contains(TC.Traducao("Business_BeneficiarioDataModel_IBAN_DiferenteOrdenante"), b.GetErrors("IBAN"));
 
-            b.IBANEdicao = TC.Iban("0033");
+            b.IBANEdicao = Contas.Iban("0033");
             b.aLaCard = true;
-            b.IBANaLaCard = TC.Iban("0035");
+            b.IBANaLaCard = Contas.Iban("0035");
             b.MontanteaLaCard = 300.01m;
             var erros = b.GetErrors(null);
             Assert.Contains(TC.Traducao("Business_BeneficiarioDataModel_IBANALaCard_Invalido"), erros);
             Assert.Contains(string.Format(TC.Traducao("Business_BeneficiarioDataModel_MontanteALaCard_InferiorLimite"), 300.0m), erros);
 
-            b.IBANaLaCard = TC.Iban("0007");
+            b.IBANaLaCard = Contas.Iban("0007");
             b.MontanteaLaCard = 300m;
             Assert.Empty(b.GetErrors(null));
         }
@@ -478,7 +466,7 @@ namespace Syvelin.Tests.Jobs
         static string Ps2(string tipoOperacao, params string[] nibsEImportancias)
         {
             var linhas = new List<string>();
-            linhas.Add("PS21" + tipoOperacao + "00" + "0" + TC.Nib("0007") + "EUR" + DateTime.Today.ToString("yyyyMMdd") + "REF ORDENANTE".PadRight(20) + new string(' ', 19));
+            linhas.Add("PS21" + tipoOperacao + "00" + "0" + Contas.Nib("0007") + "EUR" + DateTime.Today.ToString("yyyyMMdd") + "REF ORDENANTE".PadRight(20) + new string(' ', 19));
             for (int i = 0; i < nibsEImportancias.Length; i += 2)
                 linhas.Add("PS22" + tipoOperacao + "00" + "0" + nibsEImportancias[i] + nibsEImportancias[i + 1].PadLeft(13, '0') + "REF EMPRESA".PadRight(20) + "REF TRANSF".PadRight(15) + "  ");
             linhas.Add("PS29" + tipoOperacao + "00" + "0" + new string(' ', 14) + (nibsEImportancias.Length / 2).ToString().PadLeft(14, '0') + "0".PadLeft(13, '0') + new string(' ', 30));
@@ -489,7 +477,7 @@ namespace Syvelin.Tests.Jobs
         public void PS2_Cria_Beneficiarios_E_Recusa_Amortizacoes()
         {
             var ord = TC.CriaOrdenante();
-            string nib1 = TC.Nib("0033"), nib2 = TC.Nib("0035");
+            string nib1 = Contas.Nib("0033"), nib2 = Contas.Nib("0035");
             bool lido;
             var imp = TC.Importa(new FicheiroPS2(), ord, Ps2("08", nib1, "12345", nib2, "500"), out lido);
             Assert.True(lido);
@@ -510,7 +498,7 @@ namespace Syvelin.Tests.Jobs
             Assert.Equal(2, BeneficiarioDataAccess.Obter(ord).Count);
 
             // A file of amortizations ("06") is refused.
-            imp = TC.Importa(new FicheiroPS2(), ord, Ps2("06", TC.Nib("0033"), "100"), out lido);
+            imp = TC.Importa(new FicheiroPS2(), ord, Ps2("06", Contas.Nib("0033"), "100"), out lido);
             Assert.False(lido);
             Assert.True(imp.ContemErroCritico);
             Assert.Equal(2, BeneficiarioDataAccess.Obter(ord).Count);
@@ -518,7 +506,7 @@ namespace Syvelin.Tests.Jobs
 
         static string LinhaCsv(Ordenante ord, string nome, string iban, string moeda, string extra = null, string bic = "")
         {
-            return ";" + ord.Nome + ";REF" + TC.Proximo() + ";" + nome + ";;Rua 1;;PT;;;;" + iban + ";" + bic + ";;" + moeda + ";;;" + (extra ?? "");
+            return ";" + ord.Nome + ";REF" + Contas.Proximo() + ";" + nome + ";;Rua 1;;PT;;;;" + iban + ";" + bic + ";;" + moeda + ";;;" + (extra ?? "");
         }
 
         [Fact]
@@ -529,7 +517,7 @@ namespace Syvelin.Tests.Jobs
 
             // A user without the salaries permission imports the plain layout.
             var sigla = TC.Banco().Sigla;
-            var u = new UtilizadorDataModel { Salt = Syvelin.Utilities.Security.SaltEncoder.NewSalt(), Activo = true, Login = "tc" + TC.Proximo(), Nome = "Operador TC" };
+            var u = new UtilizadorDataModel { Salt = Syvelin.Utilities.Security.SaltEncoder.NewSalt(), Activo = true, Login = "tc" + Contas.Proximo(), Nome = "Operador TC" };
             u.PasswordClaro = "Pw1";
             u.BancosSelecionados.Add(BancoDataAccess.ObterPorSigla(sigla));
             foreach (var p in PermissaoDataAccess.Obter().Where(p => p.CodigoPermissao == (short)PermissaoEnum.Transferencias))
@@ -537,9 +525,9 @@ namespace Syvelin.Tests.Jobs
             u.SincronizaSeleccaoParaUtilizador();
             UtilizadorDataAccess.Insere(u);
 
-            string iban1 = TC.Iban("0033");
-            string csv = cab + "\r\n" + LinhaCsv(ord, "Csv Um", iban1, "EUR") + "\r\n" + LinhaCsv(ord, "Csv Moeda", TC.Iban("0033"), "XYZ") + "\r\n"
-                + LinhaCsv(ord, "Csv Errado", TC.Errado(TC.Iban("0033")), "EUR") + "\r\n";
+            string iban1 = Contas.Iban("0033");
+            string csv = cab + "\r\n" + LinhaCsv(ord, "Csv Um", iban1, "EUR") + "\r\n" + LinhaCsv(ord, "Csv Moeda", Contas.Iban("0033"), "XYZ") + "\r\n"
+                + LinhaCsv(ord, "Csv Errado", TC.Errado(Contas.Iban("0033")), "EUR") + "\r\n";
             bool lido;
             var imp = TC.Importa(new FicheiroBeneficiarios(), ord, csv, out lido, u.Utilizador);
             Assert.True(lido);
@@ -551,9 +539,9 @@ namespace Syvelin.Tests.Jobs
             Assert.Equal("BCOMPTPL", um.BICBanco);
 
             // The administrator has the salaries permission: the extended layout, also updating by Id.
-            string ibanCartao = TC.Iban("0007");
+            string ibanCartao = Contas.Iban("0007");
             csv = cab + ";aLaCard;IBAN aLaCard;Montante aLaCard;Montante Transferencia;Montante Vencimento\r\n"
-                + LinhaCsv(ord, "Csv Sal", TC.Iban("0035"), "EUR", ";X;" + ibanCartao + ";40;15;900") + "\r\n"
+                + LinhaCsv(ord, "Csv Sal", Contas.Iban("0035"), "EUR", ";X;" + ibanCartao + ";40;15;900") + "\r\n"
                 + um.Id + LinhaCsv(ord, "Csv Um Alterado", iban1, "EUR", ";;;;;", "BCOMPTPL") + "\r\n";
             imp = TC.Importa(new FicheiroBeneficiarios(), ord, csv, out lido);
             Assert.True(lido);
@@ -591,7 +579,7 @@ namespace Syvelin.Tests.Jobs
             var lote = f.Lotes.Single();
             var refs = lote.Movimentos.ToDictionary(m => m.BeneficiarioId, m => m.ReferenciaMovimento);
             Func<Beneficiario, string> mov = x => refs[x.Id];
-            string msg = "RET" + TC.Proximo();
+            string msg = "RET" + Contas.Proximo();
 
             bool lido;
             var imp = TC.Importa(new RetornoTransferencias(), ord, Pain002(msg + "1", "pain.001.001.03", f.ReferenciaFicheiro, lote.ReferenciaLote,
