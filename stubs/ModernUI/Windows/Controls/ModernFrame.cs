@@ -23,7 +23,6 @@ namespace FirstFloor.ModernUI.Windows.Controls
         private string currentPath;
         private bool ignoreSourceChange;
         private bool pendingNavigation;
-        private bool inNavigatedTo;
         private NavigationType nextNavigationType = NavigationType.New;
 
         public event EventHandler<NavigatingCancelEventArgs> Navigating;
@@ -143,13 +142,7 @@ namespace FirstFloor.ModernUI.Windows.Controls
 
             var page = newContent as IContent;
             if (page != null) {
-                var wasInNavigatedTo = inNavigatedTo;
-                inNavigatedTo = true;
-                try {
-                    page.OnNavigatedTo(navArgs);
-                } finally {
-                    inNavigatedTo = wasInNavigatedTo;
-                }
+                page.OnNavigatedTo(navArgs);
                 // the page sent the frame elsewhere
                 if (!ReferenceEquals(Content, newContent)) return;
                 if (!string.IsNullOrEmpty(fragment))
@@ -164,8 +157,8 @@ namespace FirstFloor.ModernUI.Windows.Controls
 
         private void UpdateHistory(NavigationType type)
         {
-            // a page that sends the frame elsewhere while being shown is not kept in the history
-            if (type == NavigationType.New && currentSource != null && !inNavigatedTo) history.Push(currentSource);
+            // a page that sends the frame elsewhere while being shown is kept, so that going back returns to it
+            if (type == NavigationType.New && currentSource != null) history.Push(currentSource);
             else if (type == NavigationType.Back && history.Count > 0) history.Pop();
         }
 
