@@ -148,6 +148,8 @@ namespace Syvelin.Tests.Jobs
             Assert.All(ms, m => Assert.Equal(30, m.EstadoMandato.CodigoEstadoMandato));
             Assert.All(ms, m => Assert.Equal(Assert.Single(m.MandatosVersao).Id, m.UltimoMandatoVersaoId));
             Assert.All(ms, m => Assert.Equal(50m, m.MontanteLimite));
+            // the first version keeps the mandate's creditor and state
+            Assert.All(ms, m => Assert.Equal(new int?[] { ec.Id, m.EstadoMandato.Id }, new[] { m.MandatosVersao.Single().EntidadeCredoraId, m.MandatosVersao.Single().EstadoMandatoId }));
 
             // Second file: IAD-1 changes its debtor BIC (a new version), IAD-2 is cancelled.
             f = new FicheiroIAD();
@@ -417,6 +419,11 @@ namespace Syvelin.Tests.Jobs
             {
                 Assert.Equal("L", db.LotesDD.Single(l => l.Id == lote.Id).Letra);
                 Assert.Equal("M000", db.FicheirosDD.Include("CodigoRetorno").Single(x => x.Id == ficheiro.Id).CodigoRetorno.CodRetorno);
+                // the page-made mandates were collected as FRST: the settled one is active and RCUR now
+                var mandatos = db.Mandatos.Include("EstadoMandato").Include("TipoMovimentoProximaCobranca").Where(m => m.EntidadeCredoraId == ec.Id).OrderBy(m => m.NumeroMandato).ToList();
+                Assert.Equal(new[] { 30, 20 }, mandatos.Select(m => m.EstadoMandato.CodigoEstadoMandato));
+                Assert.Equal("RCUR", mandatos[0].TipoMovimentoProximaCobranca.CodigoTipoMovimentoCobranca);
+                Assert.Null(mandatos[1].TipoMovimentoProximaCobranca);
             }
 
             f = new RetornoCobrancas();

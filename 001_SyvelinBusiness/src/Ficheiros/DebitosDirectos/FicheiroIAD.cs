@@ -415,6 +415,13 @@ namespace Syvelin.Business.Ficheiros.DebitosDirectos
             novoMandato.TipoMovimentoProximaCobrancaId = tipoMovimentoProximaCobrancaId;
             novoMandato.Utilizador = null;
             novoMandato.UltimoMandatoVersao = null;
+            // The first version copies the ids, not the navigation properties.
+            novoMandato.EntidadeCredoraId = entidadeCredora.Id;
+            novoMandato.EstadoMandatoId = novoMandato.EstadoMandato?.Id;
+            novoMandato.OrigemAtualizacaoId = origemAtualizacao.Id;
+            novoMandato.SituacaoAOSMandatoId = situacaoAOSMandato.Id;
+            novoMandato.TipoAtualizacaoId = tipoAtualizacao.Id;
+            novoMandato.TipoMovimentoMandatoId = tipoMovimentoMandato.Id;
 
             // The entity is validated before it is added, so an invalid mandate never enters the
             // context. Each failing property is reported as a non-critical error.

@@ -251,7 +251,9 @@ namespace Syvelin.Business.Ficheiros.DebitosDirectos
                 // mandato FRST e movimento normal ==> 1ª coleta efectuada que resultou na activação do mandato 
                 // ==> mudar tipo movimento seguinte para cobrança recorrente (RCUR) e atualizar estado mandato para 30 (activo)
                 // OBS: depois de mudar o tipo movimento passa a cumprir a segunda regra
-                if (mandato.TipoMovimentoProximaCobrancaId.HasValue && mandato.TipoMovimentoProximaCobrancaId == this.tipoMovimentoCobrancaCache["FRST"].Id)
+                // A recurring mandate with no pending type was collected as FRST too (FicheiroCobrancas).
+                if ((mandato.TipoMovimentoProximaCobrancaId.HasValue && mandato.TipoMovimentoProximaCobrancaId == this.tipoMovimentoCobrancaCache["FRST"].Id)
+                    || (mandato.TipoMovimentoProximaCobrancaId == null && mandato.TipoMovimentoMandatoId == this.tipoMovimentoMandatoCache["RCUR"].Id))
                 {
                     // Comparing by reference works because return codes come from the same cache
                     // used by GetCodigoRetorno; this assumes 0000 is in the database, otherwise
