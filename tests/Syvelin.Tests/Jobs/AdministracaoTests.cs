@@ -123,7 +123,7 @@ namespace Syvelin.Tests.Jobs
             var erros = vazio.GetErrors();
             Assert.Contains(Texto("Business_UtilizadorDataModel_Banco_PeloMenosUm"), erros);
             Assert.Contains(Texto("Business_UtilizadorDataModel_Permissao_PeloMenosUm"), erros);
-            Assert.NotEmpty(vazio[nameof(UtilizadorDataModel.PasswordClaro)]);
+            Assert.Equal(Texto("Model_Utilizador_Password_Required"), vazio[nameof(UtilizadorDataModel.PasswordClaro)]);
 
             var novo = CriaUtilizador(login, "Util1", 2, 8);
             Assert.Empty(novo.GetErrors());

@@ -210,10 +210,10 @@ namespace Syvelin.Desktop.View.Transferencias.Interfaces
             // carries no beneficiary rows.
             ApplicationBag.Instance.SetBag<object>("ExportarObjecto", new DataWrapper<BeneficiarioPesquisaDataModel>(0));
 
-                // With transfer rights the template is written in the salary layout; otherwise in
-                // the base layout. The save-file page reads this function from the bag under
-                // "ExportarFuncao".
-                if (ContextoAplicacao.Instance.TemPermissao(PermissaoEnum.Transferencias))
+                // With the salaries permission, the one the beneficiaries import reads, the template is
+                // written in the salary layout; otherwise in the base layout. The save-file page reads
+                // this function from the bag under "ExportarFuncao".
+                if (ContextoAplicacao.Instance.TemPermissao(PermissaoEnum.PoderSalarios))
                     ApplicationBag.Instance.SetBag<Action<TextWriter, object>>("ExportarFuncao", Syvelin.Business.Transferencias.DataAccess.BeneficiarioDataAccess.ExportarSalarios);
                 else
                     ApplicationBag.Instance.SetBag<Action<TextWriter, object>>("ExportarFuncao", Syvelin.Business.Transferencias.DataAccess.BeneficiarioDataAccess.ExportarBase);
