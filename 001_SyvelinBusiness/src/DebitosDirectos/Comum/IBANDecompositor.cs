@@ -37,10 +37,10 @@ namespace Syvelin.Business.DebitosDirectos.Comum {
             // Here the check digits sit before the account number, unlike the other countries, so
             // group order follows each national layout.
             DefinicoesExtracao.Add("ES", @"^(?<countrycode>ES)(?<countryisocode>\d{2})(?<nationalbankcode>\d{4})(?<branchcode>\d{4})(?<checkdigit>\d{2})(?<accountnumber>\d{10})$");            
-            DefinicoesExtracao.Add("FR", @"^(?<countrycode>FR)(?<countryisocode>\d{2})(?<nationalbankcode>\d{5})(?<branchcode>\d{5})(?<accountnumber>\d{10})(?<checkdigit>\d{2})$");
+            DefinicoesExtracao.Add("FR", @"^(?<countrycode>FR)(?<countryisocode>\d{2})(?<nationalbankcode>\d{5})(?<branchcode>\d{5})(?<accountnumber>\d{11})(?<checkdigit>\d{2})$");
             // This layout has no branch or check-digit group, so BranchCode and CheckDigit keep
             // their default values on the result.
-            DefinicoesExtracao.Add("LU", @"^(?<countrycode>LU)(?<countryisocode>\d{2})(?<nationalbankcode>\d{4})(?<accountnumber>\d{13})$");
+            DefinicoesExtracao.Add("LU", @"^(?<countrycode>LU)(?<countryisocode>\d{2})(?<nationalbankcode>\d{3})(?<accountnumber>\d{13})$");
         }
 
         /// <summary>
