@@ -276,7 +276,11 @@ namespace Syvelin.Business.DebitosDirectos.DataModel
             // NovaEntidade and CodigoAtivacaoServico are derived or validated from other fields,
             // so their bindings are refreshed when the fields they depend on change.
             if (e.PropertyName == Member.NameOf(() => EntidadeCredora))
+            {
+                ibanDecomposto = null;
+                DecompoeIban();
                 OnPropertyChanged(Member.NameOf(() => NovaEntidade));
+            }
             if (e.PropertyName == Member.NameOf(() => NumeroEntidadeCredora))
                 OnPropertyChanged(Member.NameOf(() => CodigoAtivacaoServico));
             if (e.PropertyName == Member.NameOf(() => IBANCredor))
