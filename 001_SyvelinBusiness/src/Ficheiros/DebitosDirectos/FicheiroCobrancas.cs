@@ -161,11 +161,15 @@ namespace Syvelin.Business.Ficheiros.DebitosDirectos
                     MandatoVersao mandatoVersao = db.MandatosVersao.Single(r => r.MandatoId == mandatoId
                                                                             && r.Sequencia == sequencia);
 
-                    // Both checks below run in turn: a pending FRST or no pending type gives FRST
+                    // A one-off mandate gives OOFF; otherwise a pending FRST or no pending type gives FRST
                     // and clears the amendment flag, while a pending RCUR is decided by the next
                     // check. Any other pending type while amended leaves the collection type
                     // unset, and sorting or Enum.Parse later fails on it.
-                    if (mandato.TipoMovimentoProximaCobrancaId == dicCodigoTipoMovimentoCobranca["FRST"].Id || mandato.TipoMovimentoProximaCobrancaId == null)
+                    if (mandato.TipoMovimentoMandatoId == idTipoMovimentoMandatoOOFF)
+                    {
+                        m.TipoMovimentoCobranca = dicCodigoTipoMovimentoCobranca["OOFF"];
+                    }
+                    else if (mandato.TipoMovimentoProximaCobrancaId == dicCodigoTipoMovimentoCobranca["FRST"].Id || mandato.TipoMovimentoProximaCobrancaId == null)
                     {
                         mandato.EmAlteracao = false;
 
@@ -585,7 +589,7 @@ namespace Syvelin.Business.Ficheiros.DebitosDirectos
             }
             catch
             {
-                return false;
+                throw;
             }
         }
     }
