@@ -143,7 +143,7 @@ namespace Syvelin.Business.Ficheiros.DebitosDirectos
             {
                 this.db.Database.Connection.Close();
                 var innerEx = ex.InnerException ?? ex;
-                this.ErroManager.AdicionaErro(ErroImportacao.BicNaoDefinido(), innerEx.Message);
+                this.ErroManager.AdicionaErro(ErroImportacao.BicNaoDefinido(), innerEx.Message, true, entidade.Banco.CodigoBanco);
                 return false;
             }
 
@@ -235,7 +235,7 @@ namespace Syvelin.Business.Ficheiros.DebitosDirectos
             // This is a snapshot of the creditor's mandates taken before the loop, keyed by
             // mandate number. ToDictionary throws on a repeated number.
             var mandatosCurrent = this.db.Mandatos.Where(m => m.EntidadeCredoraId == this.Contexto.Id).Select(m => new { NumeroMandato = m.NumeroMandato, IBANDevedor = m.IBANDevedor }).ToDictionary(p => p.NumeroMandato);
-            var mandatosVersao = this.db.Mandatos.Where(m => m.EntidadeCredoraId == this.Contexto.Id).Select(m => new { NumeroMandato = m.NumeroMandato, IBANDevedor = m.IBANDevedor }).ToDictionary(p => p.NumeroMandato);
+            var mandatosVersao = this.db.MandatosVersao.Where(m => m.EntidadeCredoraId == this.Contexto.Id).Select(m => new { NumeroMandato = m.NumeroMandato, IBANDevedor = m.IBANDevedor }).ToList();
 
             // Single throws if no "RCUR" collection movement type exists.
             var tipoMovimentoProximaCobrancaId = this.db.TiposMovimentoCobranca.Single(r => r.CodigoTipoMovimentoCobranca == "RCUR").Id; // RCUR – Pagamento recorrente;
@@ -333,7 +333,7 @@ namespace Syvelin.Business.Ficheiros.DebitosDirectos
                         {
                             this.AlteraMandato(header, detail, entidadeCredora, tipoAtualizacao, origemAtualizacao, tipoMovimentoMandato, situacaoAOSMandato, tipoMovimentoProximaCobrancaId);
                         }
-                        else if (mandatosVersao[detail.SDD_NUMAUT].IBANDevedor == detail.SDD_IBADEV)
+                        else if (mandatosVersao.Any(v => v.NumeroMandato == detail.SDD_NUMAUT && v.IBANDevedor == detail.SDD_IBADEV))
                         {
                             this.AlteraMandatoVersao(header, detail, entidadeCredora, tipoAtualizacao, origemAtualizacao, tipoMovimentoMandato, situacaoAOSMandato, tipoMovimentoProximaCobrancaId);
                         }
@@ -483,11 +483,12 @@ namespace Syvelin.Business.Ficheiros.DebitosDirectos
 
         private void AlteraMandatoVersao(FicheiroIADHeader header, FicheiroIADDetails detail, EntidadeCredora entidadeCredora, TipoAtualizacao tipoAtualizacao, OrigemAtualizacao origemAtualizacao, TipoMovimentoMandato tipoMovimentoMandato, SituacaoAOSMandato situacaoAOSMandato, int tipoMovimentoProximaCobrancaId)
         {
-            // Single throws unless exactly one version matches the creditor, number and IBAN. Only
-            // foreign key ids are set here, not navigation properties.
-            var mandatoVersao = this.db.MandatosVersao.Single(r => r.EntidadeCredoraId == this.Contexto.Id &&
+            // Several versions may hold this IBAN (a BIC change adds one); the latest of them is
+            // updated. Only foreign key ids are set here, not navigation properties.
+            var mandatoVersao = this.db.MandatosVersao.Where(r => r.EntidadeCredoraId == this.Contexto.Id &&
                                                                    r.NumeroMandato == detail.SDD_NUMAUT &&
-                                                                   r.IBANDevedor == detail.SDD_IBADEV);
+                                                                   r.IBANDevedor == detail.SDD_IBADEV)
+                                                      .OrderByDescending(r => r.Sequencia).First();
 
             mandatoVersao.BICBancoDevedor = detail.SDD_BIC_DEV;
             mandatoVersao.DataAssinatura = this.com.IntToDate(detail.SDD_ASADAT);
