@@ -39,8 +39,8 @@ namespace Syvelin.Business.Ficheiros.DebitosDirectos
 
             // cache
             categoriaMovimentoCache = SyvelinDb.Instance.CategoriaMotivoCobrancas.ToDictionary(r => r.CodigoCategoriaMovimento);
-            // Lookups below index these dictionaries directly, so an unknown code in the file
-            // throws KeyNotFoundException and stops the whole import.
+            // Lookups below use these dictionaries; a line with an unknown code in the file
+            // is reported and skipped.
             tipoMovimentoMandatoCache = SyvelinDb.Instance.TiposMovimentoMandato.ToDictionary(r => r.CodigoTipoMovimentoMandato);
             var mandatoNumeros = SyvelinDb.Instance.Mandatos.Select(r => r.NumeroMandato).ToArray(); // todos
 
@@ -162,7 +162,13 @@ namespace Syvelin.Business.Ficheiros.DebitosDirectos
                 }
 
                 // Campos que nao se alteram, mas que ficam "espelhados" na versao
-                m.TipoMovimentoMandato = tipoMovimentoMandatoCache[t.TipoMovimentoMandato];
+                TipoMovimentoMandato tipoMovimento;
+                if (!tipoMovimentoMandatoCache.TryGetValue(t.TipoMovimentoMandato, out tipoMovimento))
+                {
+                    ErroManager.AdicionaErro(ErroImportacao.RegistoInvalido(), false, linha, string.Format(TranslationResourceManager.Instance.GetString("Business_MandatoDataAccess_LoadModel_TamanhoInvalido"), TranslationResourceManager.Instance.GetString("Business_MandatoDataAccess_LoadModel_TipoMovNomeCampo")));
+                    return false;
+                }
+                m.TipoMovimentoMandato = tipoMovimento;
             }
             // campos obrigatorios
             m.NumeroMandato = t.NumeroMandato;
@@ -176,7 +182,13 @@ namespace Syvelin.Business.Ficheiros.DebitosDirectos
             m.Categoria1Texto = t.Categoria1;
             m.Categoria2Texto = t.Categoria2;
             m.DataAssinatura = t.DataAssinatura;
-            m.CategoriaMotivoCobranca = string.IsNullOrEmpty(t.CategoriaMotivoCobranca) ? null : categoriaMovimentoCache[t.CategoriaMotivoCobranca];
+            CategoriaMovimento categoria = null;
+            if (!string.IsNullOrEmpty(t.CategoriaMotivoCobranca) && !categoriaMovimentoCache.TryGetValue(t.CategoriaMotivoCobranca, out categoria))
+            {
+                ErroManager.AdicionaErro(ErroImportacao.RegistoInvalido(), false, linha, t.CategoriaMotivoCobranca);
+                return false;
+            }
+            m.CategoriaMotivoCobranca = categoria;
             m.MontProxCobranca = t.MontProxCobranca;
             m.Observacoes = t.Observacoes;
 
