@@ -208,6 +208,7 @@ namespace Syvelin.Business.Ficheiros.DebitosDirectos
                 transaction = conn.BeginTransaction();
 
                 updateCommandMandatos = conn.CreateCommand();
+                updateCommandMandatos.Transaction = transaction;
                 updateCommandMandatos.CommandType = CommandType.TableDirect;
                 updateCommandMandatos.CommandText = tableNameMandato;
                 // TableDirect opens an updatable result set on the whole table, so rows are
@@ -216,6 +217,7 @@ namespace Syvelin.Business.Ficheiros.DebitosDirectos
                 updateResultSetMandatos = updateCommandMandatos.ExecuteResultSet(ResultSetOptions.Updatable | ResultSetOptions.Sensitive);
 
                 updateCommandMandatosVersao = conn.CreateCommand();
+                updateCommandMandatosVersao.Transaction = transaction;
                 updateCommandMandatosVersao.CommandType = CommandType.TableDirect;
                 updateCommandMandatosVersao.CommandText = tableNameMandatoVersao;
                 updateResultSetMandatosVersao = updateCommandMandatosVersao.ExecuteResultSet(ResultSetOptions.Updatable | ResultSetOptions.Sensitive);
@@ -507,6 +509,20 @@ namespace Syvelin.Business.Ficheiros.DebitosDirectos
                 validoLocal = false;
             }
 
+            OrigemAtualizacao origem;
+            if (!this.origensCache.TryGetValue(detail.OrigemActualizacao.ToString(), out origem))
+            {
+                erroManager.AdicionaErro(ErroImportacao.PropriedadeInvalida(), "OrigemAtualizacaoId");
+                validoLocal = false;
+            }
+
+            int dataLimite;
+            if (!int.TryParse(detail.DataLimite, out dataLimite))
+            {
+                erroManager.AdicionaErro(ErroImportacao.PropriedadeInvalida(), "DataLimiteUtilizacao");
+                validoLocal = false;
+            }
+
             if (!validoLocal)
             {
                 //  Continue para o próximo registo
@@ -539,8 +555,8 @@ namespace Syvelin.Business.Ficheiros.DebitosDirectos
                 SituacaoAOSMandatoId = null,
                 TipoMovimentoMandatoId = tipoMovimentoMandato.Id,
                 TipoMovimentoProximaCobrancaId = tipoMovimentoProximaCobrancaId,
-                DataLimiteUtilizacao = com.IntToDateTimeAAAAMM(int.Parse(detail.DataLimite)),
-                OrigemAtualizacaoId = this.origensCache[detail.OrigemActualizacao.ToString()].Id,
+                DataLimiteUtilizacao = com.IntToDateTimeAAAAMM(dataLimite),
+                OrigemAtualizacaoId = origem.Id,
                 EstadoMandatoId  = this.estadoMandatoInserido.Id
             };
 
