@@ -46,7 +46,7 @@ namespace Syvelin.Business.Ficheiros
 		public bool ContemErroCritico
 		{
             // Any over the set: false when no error has been added.
-            get { return Erros.Any(a => a.Critico); }
+            get { lock (syncRoot) { return Erros.Any(a => a.Critico); } }
 		}
 
         public ErroManager()
