@@ -72,6 +72,11 @@ namespace Syvelin.Business.Ficheiros.Transferencias
             if(ProgressChanged != null)
                 ProgressChanged(this, new ProgressChangedEventArgs(10, null));
 
+            if(Header.Count == 0) {
+                ErroManager.AdicionaErro(ErroImportacao.FicheiroInvalido(), true);
+                return false;
+            }
+
             //Se o ficheiro for de amortizações não processamos...
             if(Header[0].TipoOperacao == "06") {
                 ErroManager.AdicionaErro(ErroImportacao.TipoRegistoInvalido(), true);
@@ -130,8 +135,9 @@ namespace Syvelin.Business.Ficheiros.Transferencias
 
             //Obtem a lista de IBAN's dos benificiários do ordenante
             Dictionary<string, string> benIbans = db.Beneficiarios
-                .Where(b => b.OrdenanteId == Contexto.Id)
+                .Where(b => b.OrdenanteId == Contexto.Id && b.IBAN != null)
                 .Select(b => b.IBAN)
+                .Distinct()
                 .ToDictionary(b => b, b => b);
 
             // BIC lookup by Portuguese bank code; ToDictionary throws if two entries share a
@@ -155,8 +161,8 @@ namespace Syvelin.Business.Ficheiros.Transferencias
                 // string is compared with existing payees.
                 ibanDetalhe = "PT" + "50" + detalhe.NIB;
 
-                // Skipped IBANs are not added to benIbans, so a NIB repeated within the same file
-                // creates a payee for each line.
+                // IBANs already known, from the database or from earlier lines of this file, are
+                // skipped.
                 if(benIbans.ContainsKey(ibanDetalhe)) {
                     continue; //ignora o beneficiário caso ele já exista
                 } 
@@ -184,6 +190,7 @@ namespace Syvelin.Business.Ficheiros.Transferencias
                 // Importancia carries the amount in cents: "000000012345" becomes 123.45.
                 ben.MontanteTransferencia = decimal.Parse(detalhe.Importancia) / 100;
                 db.Beneficiarios.Add(ben);
+                benIbans.Add(ibanDetalhe, ibanDetalhe);
                 benefDummyRefNumber++;
 #endregion
 
