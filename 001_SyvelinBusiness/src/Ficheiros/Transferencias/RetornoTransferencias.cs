@@ -147,9 +147,11 @@ namespace Syvelin.Business.Ficheiros.Transferencias
 						else
 						{
 							string stsId = pti.StsId;
-							// Only the first reason of each transaction is read, and it is not
-							// filtered to coded reasons as at group and batch level.
-							codigoRetorno = pti.StsRsnInf[0].Rsn.Item;
+							// The first coded reason of each transaction is read, as at group and
+							// batch level; without one the batch code is used.
+							codigoRetorno = pti.StsRsnInf == null ? null : pti.StsRsnInf.Where(r => r.Rsn != null && r.Rsn.ItemElementName == ItemChoiceType4.Cd).Select(r => r.Rsn.Item).FirstOrDefault();
+							if(codigoRetorno == null)
+								codigoRetorno = lote.CodigoRetorno.CodRetorno;
 							
 							// A failure is marked as error only if the payment already had a
 							// return code from an earlier report; otherwise it is accepted without
