@@ -282,7 +282,12 @@ namespace Syvelin.Business.Transferencias.DataModel
         {
             // Replacing the wrapped entity can change its tracking state, so NovaEntidade is
             // announced again.
-            if (e.PropertyName == Member.NameOf(() => Ordenante)) OnPropertyChanged(Member.NameOf(() => NovaEntidade));
+            if (e.PropertyName == Member.NameOf(() => Ordenante))
+            {
+                OnPropertyChanged(Member.NameOf(() => NovaEntidade));
+                ibanDecomposto = null;
+                DecompoeIban();
+            }
             if (e.PropertyName == Member.NameOf(() => IBANCliente))
             {
                 // The IBAN is split before the BIC is filled, because the bank check used by
@@ -407,7 +412,7 @@ namespace Syvelin.Business.Transferencias.DataModel
         {
             // Fails when no IBAN has been split yet or its bank code differs from the selected
             // bank's code.
-            return ibanDecomposto != null && ibanDecomposto.BankCode == Banco.CodigoBanco;
+            return ibanDecomposto != null && Banco != null && ibanDecomposto.BankCode == Banco.CodigoBanco;
         }
 	}
 }
