@@ -68,9 +68,7 @@ namespace Syvelin.Model
                 if (_Codigo != value)
                 {
                     _Codigo = value;
-                    // The notification is sent under the name "CodPaisIBAN", not "Codigo", so a
-                    // binding to Codigo is not refreshed by this setter.
-                    OnPropertyChanged("CodPaisIBAN");
+                    OnPropertyChanged("Codigo");
                 }
             }
         }
