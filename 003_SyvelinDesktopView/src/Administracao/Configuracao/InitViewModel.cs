@@ -207,7 +207,7 @@ namespace Syvelin.Desktop.View.Administracao.Configuracao
             else
             {
                 LocalizacaoActualBd = Path.Combine(Settings.Default.LocalizacaoBD, "syvelinDb.sdf");
-                TentarNovamente();
+                Dispatcher.CurrentDispatcher.BeginInvoke(new Action(TentarNovamente));
             }
         }
 
