@@ -97,6 +97,7 @@ namespace Syvelin.Desktop.View.Administracao.Tipologias
                 // Navegar para página Sem autorização
                 var frame = this.TryFindParent<ModernFrame>();
                 frame.Source = new System.Uri("/View/SemPermissoes.xaml", System.UriKind.Relative);
+                return;
             }
 
             // Runs on every arrival at the page, back/forward included.
