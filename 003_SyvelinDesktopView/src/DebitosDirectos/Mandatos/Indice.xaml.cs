@@ -86,6 +86,7 @@ namespace Syvelin.Desktop.View.DebitosDirectos.Mandatos
 
                 // Sem permissão, redirecciona imediatamente para a raiz e mensagem
                 this.TryFindParent<ModernFrame>().Source = new Uri("/View/SemPermissoes.xaml", UriKind.Relative);
+                return;
             }
 
             ViewModel.IniciarNavegacao();
