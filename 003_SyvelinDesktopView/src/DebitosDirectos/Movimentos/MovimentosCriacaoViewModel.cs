@@ -69,7 +69,7 @@ namespace Syvelin.Desktop.View.DebitosDirectos.Movimentos {
             set {
                 if ((object)filtroCategoria1 == (object)value) return;
                 filtroCategoria1 = value;
-                OnPropertyChanged(null);
+                OnPropertyChanged(nameof(FiltroCategoria1));
             }
         }
         public Syvelin.Model.DebitosDirectos.Categoria2DD FiltroCategoria2 {
@@ -79,7 +79,7 @@ namespace Syvelin.Desktop.View.DebitosDirectos.Movimentos {
             set {
                 if ((object)filtroCategoria2 == (object)value) return;
                 filtroCategoria2 = value;
-                OnPropertyChanged(null);
+                OnPropertyChanged(nameof(FiltroCategoria2));
             }
         }
         public System.DateTime DataLancamento {
@@ -110,7 +110,7 @@ namespace Syvelin.Desktop.View.DebitosDirectos.Movimentos {
             set {
                 if ((object)movimentoSeleccionado == (object)value) return;
                 movimentoSeleccionado = value;
-                OnPropertyChanged(null);
+                OnPropertyChanged(nameof(MovimentoSeleccionado));
             }
         }
         public System.Windows.Input.ICommand GravarCommand {
@@ -162,6 +162,7 @@ namespace Syvelin.Desktop.View.DebitosDirectos.Movimentos {
         /// the file is written.
         /// </summary>
         private void Gravar() {
+            if ((object)Ficheiro == null) return;
             Syvelin.Desktop.View.Helpers.BusyManager.SetBusyState();
             if (!Valido()) return;
             Ficheiro.PersistirMovimentos();
@@ -189,8 +190,8 @@ namespace Syvelin.Desktop.View.DebitosDirectos.Movimentos {
             return !((object)movimentoSeleccionado == null);
         }
         private void AdicionarLinha() {
+            if ((object)Ficheiro == null) return;
             Syvelin.Business.DebitosDirectos.DataModel.MovimentoDDDataModel movimento = new Syvelin.Business.DebitosDirectos.DataModel.MovimentoDDDataModel();
-            Ficheiro.AdicionaMovimento(movimento);
             NovoMovimento(movimento);
         }
         /// <summary>
@@ -234,6 +235,7 @@ namespace Syvelin.Desktop.View.DebitosDirectos.Movimentos {
         /// lines are already in the file.
         /// </summary>
         public void Popular() {
+            if ((object)Ficheiro == null) return;
             System.Collections.Generic.IList<Syvelin.Business.DebitosDirectos.DataModel.MovimentoDDDataModel> movimentos = Syvelin.Business.DebitosDirectos.DataAccess.MandatoDataAccess.ObterParaMovimentos(ContextoAplicacao.Instance.EntidadeCredora, string.Empty, string.Empty, FiltroCategoria1, FiltroCategoria2);
             foreach (Syvelin.Business.DebitosDirectos.DataModel.MovimentoDDDataModel movimento in movimentos) {
                 NovoMovimento(movimento);
