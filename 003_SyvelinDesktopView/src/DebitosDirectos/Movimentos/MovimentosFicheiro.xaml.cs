@@ -154,6 +154,7 @@ namespace Syvelin.Desktop.View.DebitosDirectos.Movimentos
             {
                 ModernFrame frame = this.TryFindParent<ModernFrame>();
                 frame.Source = new System.Uri("/View/SemPermissoes.xaml", System.UriKind.Relative);
+                return;
             }
             // The mandate filter is turned off on every arrival, before the data is loaded.
             ViewModel.IncluirFiltroMandatos = false;
