@@ -131,6 +131,7 @@ namespace Syvelin.Desktop.View.DebitosDirectos.Movimentos
             {
                 var frame = this.TryFindParent<ModernFrame>();
                 frame.Source = new System.Uri("/View/SemPermissoes.xaml", System.UriKind.Relative);
+                return;
             }
 
             // The filter flag is set before Inicializar, so the first load already uses it.
