@@ -112,6 +112,7 @@ namespace Syvelin.Desktop.View.DebitosDirectos.Movimentos {
             if (!ContextoAplicacao.Instance.TemPermissao(Model.PermissaoEnum.DD_002)) {
                 var frame = this.TryFindParent<ModernFrame>();
                 frame.Source = new Uri("/View/SemPermissoes.xaml", UriKind.Relative);
+                return;
             }
             ViewModel.ObtemDados();
         }
