@@ -71,15 +71,20 @@ namespace Syvelin.Desktop
 		{
 			// Only unversioned or version "1" settings holding "pt-PT" get the language rewritten
 			// to "pt". Every other case only upgrades and saves.
+			var versaoAtual = typeof(App).Assembly.GetName().Version.ToString();
+			if (Settings.Default.VersaoSettings == versaoAtual)
+				return;
 			if ((string.IsNullOrEmpty(Settings.Default.VersaoSettings) || Settings.Default.VersaoSettings == "1") && Settings.Default.Lingua == "pt-PT")
 			{
 				Settings.Default.Upgrade();
 				Settings.Default.Lingua = "pt";
+				Settings.Default.VersaoSettings = versaoAtual;
 				Settings.Default.Save();
 			}
 			else
 			{
 				Settings.Default.Upgrade();
+				Settings.Default.VersaoSettings = versaoAtual;
 				Settings.Default.Save();
 			}
 		}
