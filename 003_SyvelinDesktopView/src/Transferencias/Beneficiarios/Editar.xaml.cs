@@ -103,6 +103,7 @@ namespace Syvelin.Desktop.View.Transferencias.Beneficiarios
             {
                 // Sem permissão, redirecciona imediatamente para a raiz e mensagem
                 this.TryFindParent<ModernFrame>().Source = new Uri("/View/SemPermissoes.xaml", UriKind.Relative);
+                return;
             }
 
             ViewModel.CarregarBeneficiario();
