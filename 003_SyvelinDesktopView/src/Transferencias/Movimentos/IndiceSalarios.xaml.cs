@@ -97,13 +97,14 @@ namespace Syvelin.Desktop.View.Transferencias.Movimentos
         /// <param name="e">Event data for the event.</param>
         public void OnNavigatedTo(NavigationEventArgs e)
         {
-            // Users without transfer rights are sent to the no-permission page. Execution does not
-            // return here, so IniciarNavegacao still runs after the redirect is requested.
+            // Users without transfer rights are sent to the no-permission page. Execution returns
+            // here, so IniciarNavegacao does not run after the redirect is requested.
             if (!ContextoAplicacao.Instance.TemPermissao(PermissaoEnum.Transferencias))
             {
                 // Needs an enclosing ModernFrame; a null frame throws on the next line.
                 var frame = this.TryFindParent<ModernFrame>();
                 frame.Source = new Uri("/View/SemPermissoes.xaml", UriKind.Relative);
+                return;
             }
 
             ViewModel.IniciarNavegacao();
