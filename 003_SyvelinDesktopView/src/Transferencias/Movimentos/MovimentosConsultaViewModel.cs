@@ -62,7 +62,7 @@ namespace Syvelin.Desktop.View.Transferencias.Movimentos
                 // no notification, and changing its contents in place never does.
                 if (ReferenceEquals(movimentosSeleccionados, value)) return;
                 movimentosSeleccionados = value;
-                OnPropertyChanged(null);
+                OnPropertyChanged(Member.NameOf(() => this.MovimentosSeleccionados));
             }
         }
 
@@ -113,7 +113,7 @@ namespace Syvelin.Desktop.View.Transferencias.Movimentos
             {
                 if (ReferenceEquals(filtroEstadoMovimento, value)) return;
                 filtroEstadoMovimento = value;
-                OnPropertyChanged(null);
+                OnPropertyChanged(Member.NameOf(() => this.FiltroEstadoMovimento));
             }
         }
 
@@ -130,7 +130,7 @@ namespace Syvelin.Desktop.View.Transferencias.Movimentos
             {
                 if (ReferenceEquals(movimentos, value)) return;
                 movimentos = value;
-                OnPropertyChanged(null);
+                OnPropertyChanged(Member.NameOf(() => this.Movimentos));
             }
         }
 
@@ -147,7 +147,7 @@ namespace Syvelin.Desktop.View.Transferencias.Movimentos
             {
                 if (ReferenceEquals(filtroBeneficiario, value)) return;
                 filtroBeneficiario = value;
-                OnPropertyChanged(null);
+                OnPropertyChanged(Member.NameOf(() => this.FiltroBeneficiario));
             }
         }
 
@@ -165,7 +165,7 @@ namespace Syvelin.Desktop.View.Transferencias.Movimentos
                 // Compared by value; setting null again when already null raises nothing.
                 if (filtroDataDe == value) return;
                 filtroDataDe = value;
-                OnPropertyChanged(null);
+                OnPropertyChanged(Member.NameOf(() => this.FiltroDataDe));
             }
         }
 
@@ -182,7 +182,7 @@ namespace Syvelin.Desktop.View.Transferencias.Movimentos
             {
                 if (filtroDataAte == value) return;
                 filtroDataAte = value;
-                OnPropertyChanged(null);
+                OnPropertyChanged(Member.NameOf(() => this.FiltroDataAte));
             }
         }
 
@@ -199,7 +199,7 @@ namespace Syvelin.Desktop.View.Transferencias.Movimentos
             {
                 if (filtroReferenciaCredor == value) return;
                 filtroReferenciaCredor = value;
-                OnPropertyChanged(null);
+                OnPropertyChanged(Member.NameOf(() => this.FiltroReferenciaCredor));
             }
         }
 
@@ -216,7 +216,7 @@ namespace Syvelin.Desktop.View.Transferencias.Movimentos
             {
                 if (filtroMontante == value) return;
                 filtroMontante = value;
-                OnPropertyChanged(null);
+                OnPropertyChanged(Member.NameOf(() => this.FiltroMontante));
             }
         }
 
