@@ -219,6 +219,7 @@ namespace Syvelin.Desktop.View.Transferencias.Movimentos
         {
             BusyManager.SetBusyState();
 
+            if (Ficheiro == null) return;
             if (!this.Valido()) return;
             Ficheiro.PersistirMovimentos();
             FicheiroTCDataAccess.Gravar(Ficheiro);
@@ -258,6 +259,7 @@ namespace Syvelin.Desktop.View.Transferencias.Movimentos
 
         private void AdicionarLinha()
         {
+            if (Ficheiro == null) return;
             var mov = new MovimentoTCAgregadoDataModel();
             Ficheiro.AdicionaNovoMovimento(mov);
 
@@ -328,6 +330,7 @@ namespace Syvelin.Desktop.View.Transferencias.Movimentos
             sw.Restart();
 
 
+            if (Ficheiro == null) return;
             IList<MovimentoTCAgregadoDataModel> list;
             if (Ficheiro.InfoSalarios)
                 list = BeneficiarioDataAccess.ObterParaMovimentosSalarios(ContextoAplicacao.Instance.Ordenante, FiltroCategoria1, FiltroCategoria2);
