@@ -171,7 +171,7 @@ namespace Syvelin.Desktop.View.Transferencias.Movimentos
                 movimento = new RelatoriosMovimentosMovimentosDataModel();
                 // For category "ACRD" the debtor IBAN column shows the beneficiary's IBANaLaCard
                 // instead of the IBAN.
-                if (modelLote.CategoriaMovimento.CodigoCategoriaMovimento == "ACRD")
+                if (modelLote.CategoriaMovimento != null && modelLote.CategoriaMovimento.CodigoCategoriaMovimento == "ACRD")
                     movimento.IBANDevedor = mov.Beneficiario.IBANaLaCard;
                 else
                     movimento.IBANDevedor = mov.Beneficiario.IBAN;
