@@ -80,6 +80,7 @@ namespace Syvelin.Desktop.View.Administracao.Tipologias
                 // the transfers permission.
                 var frame = this.TryFindParent<ModernFrame>();
                 frame.Source = new Uri("/View/SemPermissoes.xaml", UriKind.Relative);
+                return;
             }
 
             viewModel.Inicializar();

@@ -85,6 +85,7 @@ namespace Syvelin.Desktop.View.Administracao.Utilizadores
             {
                 var frame = this.TryFindParent<ModernFrame>();
                 frame.Source = new System.Uri("/View/SemPermissoes.xaml", System.UriKind.Relative);
+                return;
             }
             // A blank user is loaded each time the page is entered.
             this.ViewModel.CarregarNovoUtilizador();

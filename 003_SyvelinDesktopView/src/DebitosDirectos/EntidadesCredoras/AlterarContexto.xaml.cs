@@ -40,7 +40,7 @@ namespace Syvelin.Desktop.View.DebitosDirectos.EntidadesCredoras
 
         /// <summary>
         /// Without the AlterarContexto permission, the enclosing ModernFrame is redirected to the
-        /// no-permission page. The data load below still runs.
+        /// no-permission page and the data is not loaded.
         /// </summary>
         public void OnNavigatedTo(FirstFloor.ModernUI.Windows.Navigation.NavigationEventArgs e)
         {
@@ -48,6 +48,7 @@ namespace Syvelin.Desktop.View.DebitosDirectos.EntidadesCredoras
             {
                 var frame = this.TryFindParent<FirstFloor.ModernUI.Windows.Controls.ModernFrame>();
                 frame.Source = new System.Uri("/View/SemPermissoes.xaml", System.UriKind.Relative);
+                return;
             }
 
             ViewModel.ObtemDados();

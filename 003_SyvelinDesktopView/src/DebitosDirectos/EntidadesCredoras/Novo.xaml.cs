@@ -87,6 +87,7 @@ namespace Syvelin.Desktop.View.DebitosDirectos.EntidadesCredoras
             {
                 ModernFrame frame = this.TryFindParent<ModernFrame>();
                 frame.Source = new Uri("/View/SemPermissoes.xaml", UriKind.Relative);
+                return;
             }
 
             // A fresh creditor is loaded on every arrival, so earlier input is not carried over.

@@ -68,6 +68,7 @@ namespace Syvelin.Desktop.View.DebitosDirectos.EntidadesCredoras
             {
                 var frame = this.TryFindParent<ModernFrame>();
                 frame.Source = new System.Uri("/View/SemPermissoes.xaml", System.UriKind.Relative);
+                return;
             }
 
             // Every arrival starts outside export mode and reloads the data.

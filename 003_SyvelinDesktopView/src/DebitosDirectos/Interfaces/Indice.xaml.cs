@@ -44,6 +44,7 @@ namespace Syvelin.Desktop.View.DebitosDirectos.Interfaces
             if (!ContextoAplicacao.Instance.TemPermissao(PermissaoEnum.DebitoDirecto))
             {
                 this.TryFindParent<ModernFrame>().Source = new Uri("/View/SemPermissoes.xaml", UriKind.Relative);
+                return;
             }
 
             ViewModel.IniciarNavegacao();

@@ -64,6 +64,7 @@ namespace Syvelin.Desktop.View.DebitosDirectos.Mandatos {
             if (!ContextoAplicacao.Instance.TemPermissao((Syvelin.Model.PermissaoEnum)2)) {
                 FirstFloor.ModernUI.Windows.Controls.ModernFrame frame = Syvelin.Desktop.View.Helpers.DependencyObjectExtensions.TryFindParent<FirstFloor.ModernUI.Windows.Controls.ModernFrame>(this);
                 frame.Source = new System.Uri("/View/SemPermissoes.xaml", System.UriKind.Relative);
+                return;
             }
             ViewModel.CarregarMandato();
         }

@@ -92,6 +92,7 @@ namespace Syvelin.Desktop.View.DebitosDirectos.Mandatos
             {
                 var frame = this.TryFindParent<ModernFrame>();
                 frame.Source = new Uri("/View/SemPermissoes.xaml", UriKind.Relative);
+                return;
             }
 
             ViewModel.CarregarNovoMandato();

@@ -97,6 +97,7 @@ namespace Syvelin.Desktop.View.DebitosDirectos.Mandatos {
             if (!ContextoAplicacao.Instance.TemPermissao(PermissaoEnum.DD_002)) {
                 var frame = this.TryFindParent<ModernFrame>();
                 frame.Source = new Uri("/View/SemPermissoes.xaml", UriKind.Relative);
+                return;
             }
             // Export mode starts off on every arrival. Only the fragment handler turns it on.
             ViewModel.ModoExportacao = false;

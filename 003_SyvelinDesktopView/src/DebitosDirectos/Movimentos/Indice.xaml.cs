@@ -41,6 +41,7 @@ namespace Syvelin.Desktop.View.DebitosDirectos.Movimentos
             if (!ContextoAplicacao.Instance.TemPermissao(PermissaoEnum.DebitoDirecto))
             {
                 this.TryFindParent<ModernFrame>().Source = new Uri("/View/SemPermissoes.xaml", UriKind.Relative);
+                return;
             }
 
             ViewModel.IniciarNavegacao();

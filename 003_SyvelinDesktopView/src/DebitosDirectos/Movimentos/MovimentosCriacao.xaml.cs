@@ -85,6 +85,7 @@ namespace Syvelin.Desktop.View.DebitosDirectos.Movimentos
             {
                 var frame = this.TryFindParent<ModernFrame>();
                 frame.Source = new Uri("/View/SemPermissoes.xaml", UriKind.Relative);
+                return;
             }
             ViewModel.Inicializar();
         }

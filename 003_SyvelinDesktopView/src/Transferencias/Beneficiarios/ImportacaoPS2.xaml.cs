@@ -81,11 +81,12 @@ namespace Syvelin.Desktop.View.Transferencias.Beneficiarios
         public void OnNavigatedTo(NavigationEventArgs e)
         {
             // Users without Gestor permission are sent to the no-permissions page. Inicializar
-            // below still runs in both cases.
+            // runs only for the others.
             if (!ContextoAplicacao.Instance.TemPermissao(Model.PermissaoEnum.Gestor))
             {
                 var frame = this.TryFindParent<FirstFloor.ModernUI.Windows.Controls.ModernFrame>();
                 frame.Source = new Uri("/View/SemPermissoes.xaml", UriKind.Relative);
+                return;
             }
             viewModel.Inicializar();
         }

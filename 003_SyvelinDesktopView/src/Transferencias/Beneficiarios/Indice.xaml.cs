@@ -90,6 +90,7 @@ namespace Syvelin.Desktop.View.Transferencias.Beneficiarios
             {
                 ModernFrame frame = this.TryFindParent<ModernFrame>();
                 frame.Source = new Uri("/View/SemPermissoes.xaml", UriKind.Relative);
+                return;
             }
 
             this.ViewModel.IniciarNavegacao();

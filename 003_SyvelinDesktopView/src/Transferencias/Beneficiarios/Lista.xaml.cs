@@ -113,6 +113,7 @@ namespace Syvelin.Desktop.View.Transferencias.Beneficiarios
             {
                 ModernFrame frame = this.TryFindParent<ModernFrame>();
                 frame.Source = new Uri("/View/SemPermissoes.xaml", UriKind.Relative);
+                return;
             }
             
             // Export mode defaults to off on each arrival. Only the export fragment sets it.

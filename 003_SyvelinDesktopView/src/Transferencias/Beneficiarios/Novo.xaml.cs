@@ -78,11 +78,12 @@ namespace Syvelin.Desktop.View.Transferencias.Beneficiarios
         public void OnNavigatedTo(NavigationEventArgs e)
         {
             // Either Administrador or Operador permission is enough. Other users are redirected,
-            // but a new payee is still loaded below.
+            // and no new payee is loaded.
             if (!ContextoAplicacao.Instance.TemPermissao(Model.PermissaoEnum.Administrador) && !ContextoAplicacao.Instance.TemPermissao(Model.PermissaoEnum.Operador))
             {
                 var frame = this.TryFindParent<FirstFloor.ModernUI.Windows.Controls.ModernFrame>();
                 frame.Source = new Uri("/View/SemPermissoes.xaml", UriKind.Relative);
+                return;
             }
             // Every arrival starts from a fresh payee, never from the one left on the last visit.
             ViewModel.CarregarNovoBeneficiario();

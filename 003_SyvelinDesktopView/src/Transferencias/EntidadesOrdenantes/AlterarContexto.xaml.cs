@@ -47,6 +47,7 @@ namespace Syvelin.Desktop.View.Transferencias.EntidadesOrdenantes
             {
                 var frame = this.TryFindParent<FirstFloor.ModernUI.Windows.Controls.ModernFrame>();
                 frame.Source = new Uri("/View/SemPermissoes.xaml", UriKind.Relative);
+                return;
             }
 
             ViewModel.ObtemDados();

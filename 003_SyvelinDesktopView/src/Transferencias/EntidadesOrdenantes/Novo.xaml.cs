@@ -64,6 +64,7 @@ namespace Syvelin.Desktop.View.Transferencias.EntidadesOrdenantes
             {
                 ModernFrame frame = this.TryFindParent<ModernFrame>();
                 frame.Source = new Uri("/View/SemPermissoes.xaml", UriKind.Relative);
+                return;
             }
 
 

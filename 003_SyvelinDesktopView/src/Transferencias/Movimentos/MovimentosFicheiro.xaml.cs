@@ -137,6 +137,7 @@ namespace Syvelin.Desktop.View.Transferencias.Movimentos
                     // page.
                     var frame = this.TryFindParent<FirstFloor.ModernUI.Windows.Controls.ModernFrame>();
                     frame.Source = new Uri("/View/SemPermissoes.xaml", UriKind.Relative);
+                    return;
                 }
                 ViewModel.IncluirFiltroBeneficiarios = false;
                 ViewModel.InicializarSalarios();
@@ -147,6 +148,7 @@ namespace Syvelin.Desktop.View.Transferencias.Movimentos
                 {
                     var frame = this.TryFindParent<FirstFloor.ModernUI.Windows.Controls.ModernFrame>();
                     frame.Source = new Uri("/View/SemPermissoes.xaml", UriKind.Relative);
+                    return;
                 }
                 ViewModel.IncluirFiltroBeneficiarios = false;
                 ViewModel.InicializarTransferencias();

@@ -129,6 +129,7 @@ namespace Syvelin.Desktop.View.Transferencias.Movimentos {
                 if (!ContextoAplicacao.Instance.TemPermissao(PermissaoEnum.ET_010)) {
                     var frame = this.TryFindParent<ModernFrame>();
                     frame.Source = new Uri("/View/SemPermissoes.xaml", UriKind.Relative);
+                    return;
                 }
                 ViewModel.IncluirFiltroBeneficiarios = true;
                 ViewModel.InicializarSalarios();
@@ -137,6 +138,7 @@ namespace Syvelin.Desktop.View.Transferencias.Movimentos {
                 if (!ContextoAplicacao.Instance.TemPermissao(PermissaoEnum.ET_008)) {
                     var frame = this.TryFindParent<ModernFrame>();
                     frame.Source = new Uri("/View/SemPermissoes.xaml", UriKind.Relative);
+                    return;
                 }
                 ViewModel.IncluirFiltroBeneficiarios = true;
                 ViewModel.InicializarTransferencias();
