@@ -399,7 +399,7 @@ namespace Syvelin.Business.DebitosDirectos.DataModel
         {
             // Fails when no IBAN has ever decomposed, or when its bank code differs from the
             // selected bank's code.
-            return ibanDecomposto != null && ibanDecomposto.BankCode == Banco.CodigoBanco;
+            return ibanDecomposto != null && Banco != null && ibanDecomposto.BankCode == Banco.CodigoBanco;
         }
 
         private bool ValidaCodigoAtivacao()
