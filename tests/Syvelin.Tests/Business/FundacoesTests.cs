@@ -42,7 +42,7 @@ namespace Syvelin.Tests.Business
         }
 
         [Fact]
-        public void DecompoeIbanPortuguesEEspanholERecusaUmMalFormado()
+        public void DecompoeIbanDeCadaPaisSuportadoERecusaUmMalFormado()
         {
             var pt = IBANDecompositor.Decompoe("PT50000201231234567890154");
             Assert.Equal(new[] { "PT", "50", "0002", "0123", "12345678901", "54" },
@@ -50,6 +50,11 @@ namespace Syvelin.Tests.Business
 
             var es = IBANDecompositor.Decompoe("ES9121000418450200051332");
             Assert.Equal(new[] { "2100", "0418", "45", "0200051332" }, new[] { es.BankCode, es.BranchCode, es.CheckDigit, es.AccountNumber });
+
+            var fr = IBANDecompositor.Decompoe("FR7630006000011234567890189");
+            Assert.Equal(new[] { "30006", "00001", "12345678901", "89" }, new[] { fr.BankCode, fr.BranchCode, fr.AccountNumber, fr.CheckDigit });
+            var lu = IBANDecompositor.Decompoe("LU280019400644750000");
+            Assert.Equal(new[] { "001", "9400644750000" }, new[] { lu.BankCode, lu.AccountNumber });
 
             Assert.Throws<InvalidIbanException>(() => IBANDecompositor.Decompoe("PT5000020123"));
             Assert.Throws<IbanRuleNotImplementedException>(() => IBANDecompositor.Decompoe("XX5000020123"));

@@ -160,8 +160,19 @@ namespace Syvelin.Tests.Jobs
             Assert.Equal(2, ms[0].MandatosVersao.Count);
             Assert.Equal("BCOMPTPLXXX", ms[0].MandatosVersao.Single(v => v.Id == ms[0].UltimoMandatoVersaoId).BICBancoDevedor);
             Assert.Equal(80, ms[1].EstadoMandato.CodigoEstadoMandato);
+
+            // IAD-1's account changes on screen; a record still on the earlier IBAN updates the
+            // latest version on that IBAN, and the mandate keeps its new account.
+            var m1 = new MandatoDataModel(MandatoDataAccess.Obter(ec, "IAD-1"));
+            m1.IBANDevedor = Contas.Iban("0035");
+            MandatoDataAccess.Actualiza(ec, m1, UtilizadorDataAccess.EfectuarLogin("Admin", "Admin"));
+            f = new FicheiroIAD();
+            Assert.True(Importa(f, ec, Ficheiro(IadHeader(ec, null, 3, 2), IadDetalhe(ec, "A", "IAD-1", iban1, "BCOMPTPLYYY"), IadTrailer(1))));
+            ms = Mandatos(ec);
+            Assert.Equal(m1.IBANDevedor, ms[0].IBANDevedor);
+            Assert.Equal("BCOMPTPLYYY", ms[0].MandatosVersao.Where(v => v.IBANDevedor == iban1).OrderBy(v => v.Sequencia).Last().BICBancoDevedor);
             using (var db = new SyvelinDb())
-                Assert.Equal(2, db.FicheirosControlo.Single(c => c.CodigoFicheiro == "IAD" && c.EntidadeBeneficiarioId == ec.Id).Sequencia);
+                Assert.Equal(3, db.FicheirosControlo.Single(c => c.CodigoFicheiro == "IAD" && c.EntidadeBeneficiarioId == ec.Id).Sequencia);
         }
 
         [Fact]
@@ -316,7 +327,8 @@ namespace Syvelin.Tests.Jobs
         {
             var ec = CriaEntidade();
             string iban = Contas.Iban("0033");
-            string caminho = Ficheiro("Numero Mandato;IBAN Devedor;BIC Banco Devedor;Nome Cliente;Morada;Data Assinatura;Tipo Movimento Mandato;Categoria Motivo Cobranca;Montante Proxima Cobranca;Categoria 1;Categoria 2;Observacoes",
+            string cabecalho = "Numero Mandato;IBAN Devedor;BIC Banco Devedor;Nome Cliente;Morada;Data Assinatura;Tipo Movimento Mandato;Categoria Motivo Cobranca;Montante Proxima Cobranca;Categoria 1;Categoria 2;Observacoes";
+            string caminho = Ficheiro(cabecalho,
                 "CSV-1;" + iban + ";BCOMPTPL;\"Silva; Filhos\";Rua 1;15-01-2024;RCUR;;12,50;;;Primeiro",
                 "CSV-2;PT51" + iban.Substring(4) + ";BCOMPTPL;Cliente Dois;Rua 2;16-01-2024;OOFF;;;;;",
                 "CSV-3;" + Contas.Iban("0035") + ";;Cliente Tres;Rua 3;17-01-2024;RCUR;;;;;");
@@ -333,6 +345,13 @@ namespace Syvelin.Tests.Jobs
             Assert.Equal(new DateTime(2024, 1, 15), ms[0].DataAssinatura);
             Assert.Equal("CGDIPTPL", ms[1].BICBancoDevedor);
             Assert.All(ms, m => Assert.Single(m.MandatosVersao));
+
+            // A line with an unknown movement type or reason category is reported and skipped.
+            f = new FicheiroMandatos();
+            Assert.True(Importa(f, ec, Ficheiro(cabecalho, "CSV-4;" + Contas.Iban("0033") + ";;Cliente Quatro;Rua 4;18-01-2024;XXXX;;;;;",
+                "CSV-5;" + Contas.Iban("0033") + ";;Cliente Cinco;Rua 5;18-01-2024;RCUR;ZZZZ;;;;", "CSV-6;" + Contas.Iban("0033") + ";;Cliente Seis;Rua 6;18-01-2024;RCUR;;;;;")));
+            Assert.Equal(new object[] { 0, 1 }, f.Erros.Select(e => e.DetalhesMensagem[0]).OrderBy(l => l));
+            Assert.Equal(new[] { "CSV-1", "CSV-3", "CSV-6" }, Mandatos(ec).Select(m => m.NumeroMandato));
         }
 
         #endregion

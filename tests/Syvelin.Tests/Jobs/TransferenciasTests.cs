@@ -479,7 +479,8 @@ namespace Syvelin.Tests.Jobs
             var ord = TC.CriaOrdenante();
             string nib1 = Contas.Nib("0033"), nib2 = Contas.Nib("0035");
             bool lido;
-            var imp = TC.Importa(new FicheiroPS2(), ord, Ps2("08", nib1, "12345", nib2, "500"), out lido);
+            // nib1 twice in the file makes one payee, with the amount of its first line.
+            var imp = TC.Importa(new FicheiroPS2(), ord, Ps2("08", nib1, "12345", nib2, "500", nib1, "700"), out lido);
             Assert.True(lido);
             Assert.Empty(imp.Erros);
 
@@ -497,7 +498,10 @@ namespace Syvelin.Tests.Jobs
             Assert.Single(imp.Erros);
             Assert.Equal(2, BeneficiarioDataAccess.Obter(ord).Count);
 
-            // A file of amortizations ("06") is refused.
+            // A file with no header, or of amortizations ("06"), is refused.
+            imp = TC.Importa(new FicheiroPS2(), ord, "PS3X\r\n", out lido);
+            Assert.False(lido);
+            Assert.True(imp.ContemErroCritico);
             imp = TC.Importa(new FicheiroPS2(), ord, Ps2("06", Contas.Nib("0033"), "100"), out lido);
             Assert.False(lido);
             Assert.True(imp.ContemErroCritico);
@@ -559,7 +563,7 @@ namespace Syvelin.Tests.Jobs
         {
             string tx = "";
             for (int i = 0; i < e2eECodigos.Length; i += 2)
-                tx += "<TxInfAndSts><StsId>X</StsId><OrgnlEndToEndId>" + e2eECodigos[i] + "</OrgnlEndToEndId><StsRsnInf><Rsn><Cd>" + e2eECodigos[i + 1] + "</Cd></Rsn></StsRsnInf></TxInfAndSts>";
+                tx += "<TxInfAndSts><StsId>X</StsId><OrgnlEndToEndId>" + e2eECodigos[i] + "</OrgnlEndToEndId>" + (e2eECodigos[i + 1] == null ? "" : "<StsRsnInf><Rsn><Cd>" + e2eECodigos[i + 1] + "</Cd></Rsn></StsRsnInf>") + "</TxInfAndSts>";
             return "<?xml version=\"1.0\" encoding=\"utf-8\"?><Document xmlns=\"urn:iso:std:iso:20022:tech:xsd:pain.002.001.03\"><CstmrPmtStsRpt>"
                 + "<GrpHdr><MsgId>" + msgId + "</MsgId><CreDtTm>" + DateTime.Today.ToString("yyyy-MM-ddT10:00:00") + "</CreDtTm></GrpHdr>"
                 + "<OrgnlGrpInfAndSts><OrgnlMsgId>" + refFicheiro + "</OrgnlMsgId><OrgnlMsgNmId>" + nmId + "</OrgnlMsgNmId><StsRsnInf><Rsn><Cd>0000</Cd></Rsn></StsRsnInf></OrgnlGrpInfAndSts>"
@@ -582,8 +586,9 @@ namespace Syvelin.Tests.Jobs
             string msg = "RET" + Contas.Proximo();
 
             bool lido;
+            // c's status gives no reason, so the batch's code stands for it.
             var imp = TC.Importa(new RetornoTransferencias(), ord, Pain002(msg + "1", "pain.001.001.03", f.ReferenciaFicheiro, lote.ReferenciaLote,
-                mov(a), "0000", mov(b), "AC01"), out lido);
+                mov(a), "0000", mov(b), "AC01", mov(c), null), out lido);
             Assert.True(lido);
             Assert.Empty(imp.Erros);
             using (var db = new SyvelinDb())
