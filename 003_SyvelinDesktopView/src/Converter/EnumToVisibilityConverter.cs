@@ -14,7 +14,7 @@ namespace Syvelin.Desktop.View.Converter {
             string nomeEnum = parameter as string;
             // A missing parameter, or a value that is not a defined member (such as an unnamed
             // flag combination), yields UnsetValue.
-            if ((object)nomeEnum == null) return System.Windows.DependencyProperty.UnsetValue; else if (!System.Enum.IsDefined(value.GetType(), value)) return System.Windows.DependencyProperty.UnsetValue; else {
+            if (nomeEnum == null) return System.Windows.DependencyProperty.UnsetValue; else if (!System.Enum.IsDefined(value.GetType(), value)) return System.Windows.DependencyProperty.UnsetValue; else {
                 // Parsed against the value's own type and case-sensitive, so the parameter must
                 // spell a member exactly or Parse throws.
                 object valorParametro = System.Enum.Parse(value.GetType(), nomeEnum);
@@ -31,7 +31,7 @@ namespace Syvelin.Desktop.View.Converter {
         /// </summary>
         public object ConvertBack(object value, System.Type targetType, object parameter, System.Globalization.CultureInfo culture) {
             string nomeEnum = parameter as string;
-            if ((object)nomeEnum == null) return System.Windows.DependencyProperty.UnsetValue; else return System.Enum.Parse(targetType, nomeEnum);
+            if (nomeEnum == null) return System.Windows.DependencyProperty.UnsetValue; else return System.Enum.Parse(targetType, nomeEnum);
         }
     }
     /// <summary>

@@ -19,7 +19,7 @@ namespace Syvelin.Desktop.View.Administracao.Utilizadores {
         /// Only a change of Lingua relabels the menus.
         /// </summary>
         private void Instance_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e) {
-            if (e.PropertyName == Syvelin.Utilities.Member.NameOf((System.Linq.Expressions.Expression<System.Func<object>>)(() => ContextoAplicacao.Instance.Lingua))) {
+            if (e.PropertyName == Syvelin.Utilities.Member.NameOf((() => ContextoAplicacao.Instance.Lingua))) {
                 DefinirTextoMenus();
             }
         }

@@ -35,7 +35,7 @@ namespace Syvelin.Desktop.View.DebitosDirectos.Movimentos {
                 return ficheiro;
             }
             set {
-                if ((object)ficheiro == (object)value) return;
+                if (ficheiro == value) return;
                 ficheiro = value;
                 // A null property name stands for every property in WPF change notification, so
                 // bindings re-read all properties.
@@ -47,7 +47,7 @@ namespace Syvelin.Desktop.View.DebitosDirectos.Movimentos {
                 return categorias1;
             }
             set {
-                if ((object)categorias1 == (object)value) return;
+                if (categorias1 == value) return;
                 categorias1 = value;
                 OnPropertyChanged(null);
             }
@@ -57,7 +57,7 @@ namespace Syvelin.Desktop.View.DebitosDirectos.Movimentos {
                 return categorias2;
             }
             set {
-                if ((object)categorias2 == (object)value) return;
+                if (categorias2 == value) return;
                 categorias2 = value;
                 OnPropertyChanged(null);
             }
@@ -67,7 +67,7 @@ namespace Syvelin.Desktop.View.DebitosDirectos.Movimentos {
                 return filtroCategoria1;
             }
             set {
-                if ((object)filtroCategoria1 == (object)value) return;
+                if (filtroCategoria1 == value) return;
                 filtroCategoria1 = value;
                 OnPropertyChanged(nameof(FiltroCategoria1));
             }
@@ -77,7 +77,7 @@ namespace Syvelin.Desktop.View.DebitosDirectos.Movimentos {
                 return filtroCategoria2;
             }
             set {
-                if ((object)filtroCategoria2 == (object)value) return;
+                if (filtroCategoria2 == value) return;
                 filtroCategoria2 = value;
                 OnPropertyChanged(nameof(FiltroCategoria2));
             }
@@ -98,7 +98,7 @@ namespace Syvelin.Desktop.View.DebitosDirectos.Movimentos {
                 return mandatos;
             }
             set {
-                if ((object)mandatos == (object)value) return;
+                if (mandatos == value) return;
                 mandatos = value;
                 OnPropertyChanged(null);
             }
@@ -108,7 +108,7 @@ namespace Syvelin.Desktop.View.DebitosDirectos.Movimentos {
                 return movimentoSeleccionado;
             }
             set {
-                if ((object)movimentoSeleccionado == (object)value) return;
+                if (movimentoSeleccionado == value) return;
                 movimentoSeleccionado = value;
                 OnPropertyChanged(nameof(MovimentoSeleccionado));
             }
@@ -150,10 +150,10 @@ namespace Syvelin.Desktop.View.DebitosDirectos.Movimentos {
         /// </summary>
         private bool Valido() {
             System.Collections.Generic.List<string> erros = new System.Collections.Generic.List<string>();
-            erros.AddRange((System.Collections.Generic.IEnumerable<string>)BindingErros.Invoke());
-            erros.AddRange((System.Collections.Generic.IEnumerable<string>)((Syvelin.Business.DataModelBaseValidator<Syvelin.Model.DebitosDirectos.FicheiroDD>)Ficheiro).GetErrors((string)null));
+            erros.AddRange(BindingErros.Invoke());
+            erros.AddRange(Ficheiro.GetErrors(null));
             if (erros.Count > 0) {
-                ApresentarErroFormulario.Invoke(string.Join(System.Environment.NewLine, (System.Collections.Generic.IEnumerable<string>)erros));
+                ApresentarErroFormulario.Invoke(string.Join(System.Environment.NewLine, erros));
                 return false;
             } else return true;
         }
@@ -162,7 +162,7 @@ namespace Syvelin.Desktop.View.DebitosDirectos.Movimentos {
         /// the file is written.
         /// </summary>
         private void Gravar() {
-            if ((object)Ficheiro == null) return;
+            if (Ficheiro == null) return;
             Syvelin.Desktop.View.Helpers.BusyManager.SetBusyState();
             if (!Valido()) return;
             Ficheiro.PersistirMovimentos();
@@ -173,10 +173,10 @@ namespace Syvelin.Desktop.View.DebitosDirectos.Movimentos {
         /// file is then saved through GravarCommand, which writes nothing if validation fails.
         /// </summary>
         private void RemoverLinhas() {
-            if ((object)ConfirmarEliminacao != null && ConfirmarEliminacao.Invoke()) {
+            if (ConfirmarEliminacao != null && ConfirmarEliminacao.Invoke()) {
                 Syvelin.Desktop.View.Helpers.BusyManager.SetBusyState();
                 Ficheiro.LimpaMovimentos();
-                if (GravarCommand != null) GravarCommand.Execute((object)null);
+                if (GravarCommand != null) GravarCommand.Execute(null);
             }
         }
         /// <summary>
@@ -187,10 +187,10 @@ namespace Syvelin.Desktop.View.DebitosDirectos.Movimentos {
             Ficheiro.RemoveMovimento(MovimentoSeleccionado);
         }
         private bool PodeRemoverLinha() {
-            return !((object)movimentoSeleccionado == null);
+            return movimentoSeleccionado != null;
         }
         private void AdicionarLinha() {
-            if ((object)Ficheiro == null) return;
+            if (Ficheiro == null) return;
             Syvelin.Business.DebitosDirectos.DataModel.MovimentoDDDataModel movimento = new Syvelin.Business.DebitosDirectos.DataModel.MovimentoDDDataModel();
             NovoMovimento(movimento);
         }
@@ -209,7 +209,7 @@ namespace Syvelin.Desktop.View.DebitosDirectos.Movimentos {
             }
         }
         private void FinalizarGeracao() {
-            if ((object)NavegarRelatorio != null) NavegarRelatorio.Invoke();
+            if (NavegarRelatorio != null) NavegarRelatorio.Invoke();
         }
         /// <summary>
         /// Validates and saves, then fills the bag keys read after navigation. Navigation comes
@@ -221,13 +221,13 @@ namespace Syvelin.Desktop.View.DebitosDirectos.Movimentos {
             if (!Valido()) return;
             Gravar();
             ApplicationBag.Instance.SetBag<Syvelin.Model.DebitosDirectos.FicheiroDD>("DDFicheiro", Ficheiro.FicheiroDD);
-            ApplicationBag.Instance.SetBag<object>("ExportarObjecto", (object)Ficheiro.Id);
+            ApplicationBag.Instance.SetBag<object>("ExportarObjecto", Ficheiro.Id);
             ApplicationBag.Instance.SetBag<System.Action<System.IO.TextWriter, object>>("ExportarFuncao", new System.Action<System.IO.TextWriter, object>(Syvelin.Business.DebitosDirectos.DataAccess.FicheiroDDDataAccess.Exportar));
             ApplicationBag.Instance.SetBag<System.Action<bool>>("FimGravacao", new System.Action<bool>(FimGravacao));
             ApplicationBag.Instance.SetBag<System.Windows.Input.ICommand>("FinalizadoSucessoCommand", new Syvelin.Desktop.View.Helpers.Command.DelegateCommand(new System.Action(FinalizarGeracao)));
             // On an export error, the user is taken back to the previous page.
             ApplicationBag.Instance.SetBag<System.Windows.Input.ICommand>("FinalizadoErroCommand", System.Windows.Input.NavigationCommands.BrowseBack);
-            if ((object)NavegarGravacaoFicheiro != null) NavegarGravacaoFicheiro.Invoke();
+            if (NavegarGravacaoFicheiro != null) NavegarGravacaoFicheiro.Invoke();
         }
         /// <summary>
         /// Each line loaded for the current creditor and category filters passes through
@@ -235,7 +235,7 @@ namespace Syvelin.Desktop.View.DebitosDirectos.Movimentos {
         /// lines are already in the file.
         /// </summary>
         public void Popular() {
-            if ((object)Ficheiro == null) return;
+            if (Ficheiro == null) return;
             System.Collections.Generic.IList<Syvelin.Business.DebitosDirectos.DataModel.MovimentoDDDataModel> movimentos = Syvelin.Business.DebitosDirectos.DataAccess.MandatoDataAccess.ObterParaMovimentos(ContextoAplicacao.Instance.EntidadeCredora, string.Empty, string.Empty, FiltroCategoria1, FiltroCategoria2);
             foreach (Syvelin.Business.DebitosDirectos.DataModel.MovimentoDDDataModel movimento in movimentos) {
                 NovoMovimento(movimento);
@@ -246,7 +246,7 @@ namespace Syvelin.Desktop.View.DebitosDirectos.Movimentos {
         /// Inicializar.
         /// </summary>
         private bool ExistemRegistos() {
-            return (object)Ficheiro != null && Ficheiro.ExistemRegistos();
+            return Ficheiro != null && Ficheiro.ExistemRegistos();
         }
         public System.Func<bool> BindingIsValid {
             get => bindingIsValid;
@@ -277,7 +277,7 @@ namespace Syvelin.Desktop.View.DebitosDirectos.Movimentos {
         /// </summary>
         public override void Inicializar() {
             Syvelin.Model.EntidadeCredora entidade = ContextoAplicacao.Instance.EntidadeCredora;
-            if ((object)entidade == null) return;
+            if (entidade == null) return;
             Syvelin.Model.DebitosDirectos.FicheiroDD ficheiroDD = Syvelin.Business.DebitosDirectos.DataAccess.FicheiroDDDataAccess.ObterFicheiroConstrucao(entidade);
             Ficheiro = new Syvelin.Business.DebitosDirectos.DataModel.FicheiroDDDataModel(ficheiroDD);
             Ficheiro.Movimentos.CollectionChanged += new System.Collections.Specialized.NotifyCollectionChangedEventHandler(Movimentos_CollectionChanged);
@@ -286,8 +286,8 @@ namespace Syvelin.Desktop.View.DebitosDirectos.Movimentos {
             FiltroCategoria2 = null;
             // Set after Ficheiro exists, because the assignment goes through the new model.
             Ficheiro.ReferenciaUtilizador = Syvelin.Model.Resources.TranslationResourceManager.Instance.GetString("View_Notprovided");
-            Categorias1 = Syvelin.Utilities.Extensions.CollectionExtensions.ToObservableCollection<Syvelin.Model.DebitosDirectos.Categoria1DD>((System.Collections.Generic.IEnumerable<Syvelin.Model.DebitosDirectos.Categoria1DD>)Syvelin.Business.DebitosDirectos.DataAccess.Categoria1DDDataAccess.ObterTodas());
-            Categorias2 = Syvelin.Utilities.Extensions.CollectionExtensions.ToObservableCollection<Syvelin.Model.DebitosDirectos.Categoria2DD>((System.Collections.Generic.IEnumerable<Syvelin.Model.DebitosDirectos.Categoria2DD>)Syvelin.Business.DebitosDirectos.DataAccess.Categoria2DDDataAccess.ObterTodas());
+            Categorias1 = Syvelin.Utilities.Extensions.CollectionExtensions.ToObservableCollection<Syvelin.Model.DebitosDirectos.Categoria1DD>(Syvelin.Business.DebitosDirectos.DataAccess.Categoria1DDDataAccess.ObterTodas());
+            Categorias2 = Syvelin.Utilities.Extensions.CollectionExtensions.ToObservableCollection<Syvelin.Model.DebitosDirectos.Categoria2DD>(Syvelin.Business.DebitosDirectos.DataAccess.Categoria2DDDataAccess.ObterTodas());
             // Called explicitly to load the first mandate list.
             FiltrarMandatos();
         }
@@ -315,9 +315,9 @@ namespace Syvelin.Desktop.View.DebitosDirectos.Movimentos {
             PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(MovimentosCriacaoViewModel_PropertyChanged);
         }
         private void MovimentosCriacaoViewModel_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e) {
-            if (e.PropertyName == Syvelin.Utilities.Member.NameOf((System.Linq.Expressions.Expression<System.Func<object>>)(() => FiltroCategoria1)) || e.PropertyName == Syvelin.Utilities.Member.NameOf((System.Linq.Expressions.Expression<System.Func<object>>)(() => FiltroCategoria2))) {
+            if (e.PropertyName == Syvelin.Utilities.Member.NameOf((() => FiltroCategoria1)) || e.PropertyName == Syvelin.Utilities.Member.NameOf((() => FiltroCategoria2))) {
                 FiltrarMandatos();
-            } else if (e.PropertyName == Syvelin.Utilities.Member.NameOf((System.Linq.Expressions.Expression<System.Func<object>>)(() => MovimentoSeleccionado))) {
+            } else if (e.PropertyName == Syvelin.Utilities.Member.NameOf((() => MovimentoSeleccionado))) {
                 removerLinhaCommand.RaiseCanExecuteChanged();
             }
         }
@@ -326,12 +326,12 @@ namespace Syvelin.Desktop.View.DebitosDirectos.Movimentos {
         /// Mandatos setter notifies.
         /// </summary>
         private void FiltrarMandatos() {
-            this.Mandatos = Syvelin.Utilities.Extensions.CollectionExtensions.ToObservableCollection<Syvelin.Business.DebitosDirectos.DataModel.MandatoPesquisaDataModel>((System.Collections.Generic.IEnumerable<Syvelin.Business.DebitosDirectos.DataModel.MandatoPesquisaDataModel>)Syvelin.Business.DebitosDirectos.DataAccess.MandatoDataAccess.ObterActivos(ContextoAplicacao.Instance.EntidadeCredora, string.Empty, string.Empty, FiltroCategoria1, FiltroCategoria2));
+            this.Mandatos = Syvelin.Utilities.Extensions.CollectionExtensions.ToObservableCollection<Syvelin.Business.DebitosDirectos.DataModel.MandatoPesquisaDataModel>(Syvelin.Business.DebitosDirectos.DataAccess.MandatoDataAccess.ObterActivos(ContextoAplicacao.Instance.EntidadeCredora, string.Empty, string.Empty, FiltroCategoria1, FiltroCategoria2));
         }
         public bool Cancelar() {
             // Confirmation is asked only when a file exists, has changed data and a callback is
             // set. Declining returns false.
-            if ((object)Ficheiro != null && ((Syvelin.Business.DataModelBaseValidator<Syvelin.Model.DebitosDirectos.FicheiroDD>)Ficheiro).TemDadosAlterados && (object)ConfirmarCancelamentoEdicao != null && !ConfirmarCancelamentoEdicao.Invoke()) {
+            if (Ficheiro != null && Ficheiro.TemDadosAlterados && ConfirmarCancelamentoEdicao != null && !ConfirmarCancelamentoEdicao.Invoke()) {
                 return false;
             } else {
                 // CancelChanges is called on the SyvelinDb singleton, not on Ficheiro alone.
