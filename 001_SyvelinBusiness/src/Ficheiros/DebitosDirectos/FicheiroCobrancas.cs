@@ -29,8 +29,6 @@ namespace Syvelin.Business.Ficheiros.DebitosDirectos
                                                 .Where(f => f.Id == idficheiro)
                                                 .First();
 
-            // Only read here; change detection keeps its current setting for the save below.
-            var AutoDetectChangesEnabled = db.Configuration.AutoDetectChangesEnabled;
             var DocumentPain008 = new Document();
 
             // The file must arrive with exactly one batch, which is replaced below by one batch
@@ -575,14 +573,6 @@ namespace Syvelin.Business.Ficheiros.DebitosDirectos
 
                 XmlSerializer s = new XmlSerializer(document.GetType());
 
-
-                // This serialization to a string is separate from the output; only the second call
-                // writes to the writer.
-                var sw = new StringWriter();
-
-                s.Serialize(sw, document);
-
-                var xml = sw.ToString();
 
                 s.Serialize(writer, document);
                 return true;
