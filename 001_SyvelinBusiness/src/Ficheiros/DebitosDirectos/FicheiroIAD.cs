@@ -235,7 +235,7 @@ namespace Syvelin.Business.Ficheiros.DebitosDirectos
             // This is a snapshot of the creditor's mandates taken before the loop, keyed by
             // mandate number. ToDictionary throws on a repeated number.
             var mandatosCurrent = this.db.Mandatos.Where(m => m.EntidadeCredoraId == this.Contexto.Id).Select(m => new { NumeroMandato = m.NumeroMandato, IBANDevedor = m.IBANDevedor }).ToDictionary(p => p.NumeroMandato);
-            var mandatosVersao = this.db.MandatosVersao.Where(m => m.EntidadeCredoraId == this.Contexto.Id).Select(m => new { NumeroMandato = m.NumeroMandato, IBANDevedor = m.IBANDevedor }).ToList();
+            var mandatosVersao = this.db.MandatosVersao.Where(m => m.EntidadeCredoraId == this.Contexto.Id).Select(m => new { NumeroMandato = m.NumeroMandato, IBANDevedor = m.IBANDevedor }).ToLookup(p => p.NumeroMandato);
 
             // Single throws if no "RCUR" collection movement type exists.
             var tipoMovimentoProximaCobrancaId = this.db.TiposMovimentoCobranca.Single(r => r.CodigoTipoMovimentoCobranca == "RCUR").Id; // RCUR – Pagamento recorrente;
@@ -333,7 +333,7 @@ namespace Syvelin.Business.Ficheiros.DebitosDirectos
                         {
                             this.AlteraMandato(header, detail, entidadeCredora, tipoAtualizacao, origemAtualizacao, tipoMovimentoMandato, situacaoAOSMandato, tipoMovimentoProximaCobrancaId);
                         }
-                        else if (mandatosVersao.Any(v => v.NumeroMandato == detail.SDD_NUMAUT && v.IBANDevedor == detail.SDD_IBADEV))
+                        else if (mandatosVersao[detail.SDD_NUMAUT].Any(v => v.IBANDevedor == detail.SDD_IBADEV))
                         {
                             this.AlteraMandatoVersao(header, detail, entidadeCredora, tipoAtualizacao, origemAtualizacao, tipoMovimentoMandato, situacaoAOSMandato, tipoMovimentoProximaCobrancaId);
                         }
