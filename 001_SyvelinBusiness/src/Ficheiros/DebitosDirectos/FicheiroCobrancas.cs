@@ -567,20 +567,10 @@ namespace Syvelin.Business.Ficheiros.DebitosDirectos
 
         private static bool Write(Document document, TextWriter writer)
         {
-
-            try
-            {
-
-                XmlSerializer s = new XmlSerializer(document.GetType());
-
-
-                s.Serialize(writer, document);
-                return true;
-            }
-            catch
-            {
-                throw;
-            }
+            // A serialization error propagates, so CriaFicheiro stops before marking the file as sent.
+            XmlSerializer s = new XmlSerializer(document.GetType());
+            s.Serialize(writer, document);
+            return true;
         }
     }
 }
