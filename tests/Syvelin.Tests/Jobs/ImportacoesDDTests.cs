@@ -173,6 +173,16 @@ namespace Syvelin.Tests.Jobs
             Assert.Equal("BCOMPTPLYYY", ms[0].MandatosVersao.Where(v => v.IBANDevedor == iban1).OrderBy(v => v.Sequencia).Last().BICBancoDevedor);
             using (var db = new SyvelinDb())
                 Assert.Equal(3, db.FicheirosControlo.Single(c => c.CodigoFicheiro == "IAD" && c.EntidadeBeneficiarioId == ec.Id).Sequencia);
+
+            // An entry and an update of one new number in one file make one mandate, which the
+            // next file still finds.
+            string iban4 = Contas.Iban("0033");
+            Assert.True(Importa(new FicheiroIAD(), ec, Ficheiro(IadHeader(ec, null, 4, 3), IadDetalhe(ec, "I", "IAD-4", iban4), IadDetalhe(ec, "A", "IAD-4", iban4, "BCOMPTPLZZZ"), IadTrailer(2))));
+            f = new FicheiroIAD();
+            Assert.True(Importa(f, ec, Ficheiro(IadHeader(ec, null, 5, 4), IadDetalhe(ec, "C", "IAD-4", iban4), IadTrailer(1))));
+            var m4 = Assert.Single(Mandatos(ec), m => m.NumeroMandato == "IAD-4");
+            Assert.Equal(80, m4.EstadoMandato.CodigoEstadoMandato);
+            Assert.Equal(m4.MandatosVersao.OrderBy(v => v.Sequencia).Last().Id, m4.UltimoMandatoVersaoId);
         }
 
         [Fact]

@@ -233,7 +233,8 @@ namespace Syvelin.Business.Ficheiros.DebitosDirectos
             this.estadoMandatoCache = this.db.EstadosMandato.ToDictionary(r => r.CodigoEstadoMandato);
             
             // This is a snapshot of the creditor's mandates taken before the loop, keyed by
-            // mandate number. ToDictionary throws on a repeated number.
+            // mandate number; a mandate this file creates is added to it. ToDictionary throws on a
+            // repeated number.
             var mandatosCurrent = this.db.Mandatos.Where(m => m.EntidadeCredoraId == this.Contexto.Id).Select(m => new { NumeroMandato = m.NumeroMandato, IBANDevedor = m.IBANDevedor }).ToDictionary(p => p.NumeroMandato);
             var mandatosVersao = this.db.MandatosVersao.Where(m => m.EntidadeCredoraId == this.Contexto.Id).Select(m => new { NumeroMandato = m.NumeroMandato, IBANDevedor = m.IBANDevedor }).ToLookup(p => p.NumeroMandato);
 
@@ -328,6 +329,8 @@ namespace Syvelin.Business.Ficheiros.DebitosDirectos
                         if (!mandatosCurrent.ContainsKey(detail.SDD_NUMAUT))
                         {
                             this.CriaMandato(header, detail, entidadeCredora, tipoAtualizacao, origemAtualizacao, tipoMovimentoMandato, situacaoAOSMandato, tipoMovimentoProximaCobrancaId);
+                            if (this.db.Mandatos.Local.Any(m => m.EntidadeCredoraId == this.Contexto.Id && m.NumeroMandato == detail.SDD_NUMAUT))
+                                mandatosCurrent[detail.SDD_NUMAUT] = new { NumeroMandato = detail.SDD_NUMAUT, IBANDevedor = detail.SDD_IBADEV };
                         }
                         else if (mandatosCurrent[detail.SDD_NUMAUT].IBANDevedor == detail.SDD_IBADEV)
                         {
@@ -447,8 +450,10 @@ namespace Syvelin.Business.Ficheiros.DebitosDirectos
 
         private void AlteraMandato(FicheiroIADHeader header, FicheiroIADDetails detail, EntidadeCredora entidadeCredora, TipoAtualizacao tipoAtualizacao, OrigemAtualizacao origemAtualizacao, TipoMovimentoMandato tipoMovimentoMandato, SituacaoAOSMandato situacaoAOSMandato, int tipoMovimentoProximaCobrancaId)
         {
-            // Single throws if no mandate, or several, match the creditor, number and IBAN.
-            var mandato = this.db.Mandatos.Single(r => r.EntidadeCredoraId == this.Contexto.Id &&
+            // A mandate this file created is not in the database yet. Single throws if no mandate,
+            // or several, match the creditor, number and IBAN.
+            var mandato = this.db.Mandatos.Local.SingleOrDefault(r => r.EntidadeCredoraId == this.Contexto.Id && r.NumeroMandato == detail.SDD_NUMAUT && r.IBANDevedor == detail.SDD_IBADEV) ??
+                          this.db.Mandatos.Single(r => r.EntidadeCredoraId == this.Contexto.Id &&
                                                        r.NumeroMandato == detail.SDD_NUMAUT &&
                                                        r.IBANDevedor == detail.SDD_IBADEV);
 
@@ -470,14 +475,15 @@ namespace Syvelin.Business.Ficheiros.DebitosDirectos
             mandato.TipoMovimentoMandato = tipoMovimentoMandato;
 
             // A version is added only when RequerNovaVersao says the changes call for one. The
-            // mandate then points to that version.
+            // mandate then points to that version; a mandate not yet saved is linked by SaveChanges.
             if (MandatoDataAccess.RequerNovaVersao(mandato))
             {
                 var mandatoVersao = MandatoDataAccess.CriaVersaoMandato(mandato);
 
                 this.db.MandatosVersao.Add(mandatoVersao);
 
-                mandato.UltimoMandatoVersao = mandatoVersao;
+                if (mandato.Id != 0)
+                    mandato.UltimoMandatoVersao = mandatoVersao;
             }
         }
 
@@ -522,10 +528,10 @@ namespace Syvelin.Business.Ficheiros.DebitosDirectos
                 // The first save inserts mandates and versions, giving them keys.
                 this.db.SaveChanges();
 
-                // Versions whose mandate has no last version are linked in a second save. Setting
-                // both references before the first save would make each insert depend on the
-                // other.
-                var pending = this.db.MandatosVersao.Where(r => r.Mandato.UltimoMandatoVersao == null).ToList();
+                // Versions whose mandate has no last version are linked in a second save, the
+                // latest last. Setting both references before the first save would make each
+                // insert depend on the other.
+                var pending = this.db.MandatosVersao.Where(r => r.Mandato.UltimoMandatoVersao == null).OrderBy(r => r.Sequencia).ToList();
 
                 foreach(var mv in pending)
                 {
