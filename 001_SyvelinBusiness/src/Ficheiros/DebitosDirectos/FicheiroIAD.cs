@@ -9,6 +9,7 @@ using Syvelin.Model.Resources;
 using System.Data.SqlClient;
 using Syvelin.Utilities.Validacao;
 using System.Linq;
+using System.Linq.Expressions;
 using System.Data.Entity;
 using System.Collections.Generic;
 
@@ -328,8 +329,7 @@ namespace Syvelin.Business.Ficheiros.DebitosDirectos
                         // the versions.
                         if (!mandatosCurrent.ContainsKey(detail.SDD_NUMAUT))
                         {
-                            this.CriaMandato(header, detail, entidadeCredora, tipoAtualizacao, origemAtualizacao, tipoMovimentoMandato, situacaoAOSMandato, tipoMovimentoProximaCobrancaId);
-                            if (this.db.Mandatos.Local.Any(m => m.EntidadeCredoraId == this.Contexto.Id && m.NumeroMandato == detail.SDD_NUMAUT))
+                            if (this.CriaMandato(header, detail, entidadeCredora, tipoAtualizacao, origemAtualizacao, tipoMovimentoMandato, situacaoAOSMandato, tipoMovimentoProximaCobrancaId))
                                 mandatosCurrent[detail.SDD_NUMAUT] = new { NumeroMandato = detail.SDD_NUMAUT, IBANDevedor = detail.SDD_IBADEV };
                         }
                         else if (mandatosCurrent[detail.SDD_NUMAUT].IBANDevedor == detail.SDD_IBADEV)
@@ -378,7 +378,7 @@ namespace Syvelin.Business.Ficheiros.DebitosDirectos
             return null;
         }
 
-        private void CriaMandato(FicheiroIADHeader header, FicheiroIADDetails detail, EntidadeCredora entidadeCredora, TipoAtualizacao tipoAtualizacao, OrigemAtualizacao origemAtualizacao, TipoMovimentoMandato tipoMovimentoMandato, SituacaoAOSMandato situacaoAOSMandato, int tipoMovimentoProximaCobrancaId)
+        private bool CriaMandato(FicheiroIADHeader header, FicheiroIADDetails detail, EntidadeCredora entidadeCredora, TipoAtualizacao tipoAtualizacao, OrigemAtualizacao origemAtualizacao, TipoMovimentoMandato tipoMovimentoMandato, SituacaoAOSMandato situacaoAOSMandato, int tipoMovimentoProximaCobrancaId)
         {
             var novoMandato = new Mandato();
 
@@ -446,16 +446,18 @@ namespace Syvelin.Business.Ficheiros.DebitosDirectos
                     this.ErroManager.AdicionaErro(ErroImportacao.PropriedadeInvalida(), vr.PropertyName);
                 }
             }
+
+            return validationResults.IsValid;
         }
 
         private void AlteraMandato(FicheiroIADHeader header, FicheiroIADDetails detail, EntidadeCredora entidadeCredora, TipoAtualizacao tipoAtualizacao, OrigemAtualizacao origemAtualizacao, TipoMovimentoMandato tipoMovimentoMandato, SituacaoAOSMandato situacaoAOSMandato, int tipoMovimentoProximaCobrancaId)
         {
-            // A mandate this file created is not in the database yet. Single throws if no mandate,
-            // or several, match the creditor, number and IBAN.
-            var mandato = this.db.Mandatos.Local.SingleOrDefault(r => r.EntidadeCredoraId == this.Contexto.Id && r.NumeroMandato == detail.SDD_NUMAUT && r.IBANDevedor == detail.SDD_IBADEV) ??
-                          this.db.Mandatos.Single(r => r.EntidadeCredoraId == this.Contexto.Id &&
-                                                       r.NumeroMandato == detail.SDD_NUMAUT &&
-                                                       r.IBANDevedor == detail.SDD_IBADEV);
+            // A mandate this file created is not in the database yet, only among the tracked ones.
+            // Single throws if no mandate, or several, match the creditor, number and IBAN.
+            Expression<Func<Mandato, bool>> doRegisto = r => r.EntidadeCredoraId == this.Contexto.Id &&
+                                                             r.NumeroMandato == detail.SDD_NUMAUT &&
+                                                             r.IBANDevedor == detail.SDD_IBADEV;
+            var mandato = this.db.Mandatos.SingleOrDefault(doRegisto) ?? this.db.Mandatos.Local.AsQueryable().Single(doRegisto);
 
             mandato.BICBancoDevedor = detail.SDD_BIC_DEV;
             mandato.DataAssinatura = this.com.IntToDate(detail.SDD_ASADAT);
